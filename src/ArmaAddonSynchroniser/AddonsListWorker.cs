@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using System.Collections;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Windows.Forms;
+
+namespace ArmaAddonSynchroniser
+{
+    class AddonsListWorker
+    {
+        public string sDir;
+        public string SearchString;
+        
+        private int Count;
+
+        private BackgroundWorker bgWorker = null;
+        public System.Collections.ArrayList FileList = new System.Collections.ArrayList();
+
+        public AddonsListWorker(AddonsListWorkerInfo info, BackgroundWorker bg)
+        {
+            Count = 0;
+
+            sDir = info.sDir;
+            SearchString = info.SearchString;
+
+            bgWorker = bg;
+        }
+
+        public void SearchInDir(string sDir, string searchstring)  // SEARCHES RECURSIVELY SUB DIRS // usefull for mods list in modbrowser
+        {
+            try
+            {
+                DirectoryInfo d = new DirectoryInfo(sDir);
+
+                FileInfo[] Files = d.GetFiles(searchstring);
+
+                foreach (FileInfo file in Files)
+                {
+                    // Each entry is a three-item list: lower-cased full path, write time without
+                    // milliseconds, and size in kilobytes as a float.
+                    ArrayList D = new ArrayList();		
+                    D.Add(file.FullName.ToLower());  
+                    // Dropping the milliseconds makes times compare to the whole second, so
+                    // 12:00:05.730 becomes 12:00:05.000.
+                    D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
+                    // The division is integer division before the conversion, so 1536 bytes gives
+                    // 1, not 1.5, and anything under 1024 bytes gives 0.
+                    D.Add(Convert.ToSingle(file.Length / 1024));
+                    FileList.Add(D);
+
+                    Count++;
+                    // The value reported is the running file count, not a percentage.
+                    bgWorker.ReportProgress(Count);
+                }
+
+                string[] dirs = Directory.GetDirectories(sDir);  
+
+                foreach (string dir in dirs)
+                {
+                    // The test is on the whole lower-cased path, so any folder whose path holds
+                    // ".svn" or "\zip", such as "\zipped", is skipped with its subfolders.
+                    if (dir.ToLower().Contains(".svn")) continue;
+                    if (dir.ToLower().Contains(@"\zip")) continue;
+
+                    DirectoryInfo d1 = new DirectoryInfo(dir);
+                    FileInfo[] Files2 = d1.GetFiles(searchstring);
+
+                    foreach (FileInfo file in Files2)
+                    {
+                        ArrayList D = new ArrayList();
+                        D.Add(file.FullName.ToLower());
+                        D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
+                        D.Add(Convert.ToSingle(file.Length / 1024));
+                        FileList.Add(D);
+
+                        Count++;
+                        bgWorker.ReportProgress(Count);
+                    }
+                    
+                    // Any exception below ends the walk of this folder and its remaining
+                    // subfolders, keeping what was listed so far.
+                    SearchInDir(dir, searchstring);  // dir (not SDir) contains last found subdir, added with Sdir
+                }
+
+            }
+            catch (Exception ex)
+            {
+                string msg = ex.Message.ToString();
+            }
+
+        }
+    }
+
+    public class AddonsListWorkerInfo
+    {
+        public string sDir;
+        public string SearchString;
+
+        public AddonsListWorkerInfo(string sDir, string SearchString)
+        {
+            this.sDir = sDir;
+            this.SearchString = SearchString;
+        }
+    }
+}

@@ -1,0 +1,726 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Resources;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Security;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using System.Xml.Serialization;
+using SubSonic;
+using ICSharpCode.SharpZipLib.Zip;
+using CH.Galletia.Dorvevan.GameTools.GameServerInfo;
+using ArmaAddonSynchroniser.Properties;
+using System.Deployment.Application;
+
+namespace ArmaAddonSynchroniser
+{
+    public partial class MainForm : Form
+    {
+        Thread t, m;
+        string GameStatus;
+        DorvevanServerList myServerList = new DorvevanServerList();
+        DorvevanServer mySelectedServer = new DorvevanServer();
+        DorvevanModFolderFetcher myModFoldersFetcher = new DorvevanModFolderFetcher();
+        System.Resources.ResourceManager m_ResourceManager = new System.Resources.ResourceManager(typeof(global::ArmaAddonSynchroniser.Resource).FullName, Assembly.GetExecutingAssembly());
+        ArrayList ModsToDownload = new ArrayList();
+
+
+        private void UpdateProgress(int PercentDone)
+        {
+            prgDownloadCurrentFile.Value = PercentDone;
+            lblPercentageComplete.Text = PercentDone.ToString() + " %";
+        }
+
+        private void myDownloader_ProgressChanged(object sender, DownloadEventArgs e)
+        {
+            UpdateProgressCallBack d = new UpdateProgressCallBack(UpdateProgress);
+            // The downloader reports from a worker thread. Controls may only be touched on the UI
+            // thread, so the update goes through Invoke, which waits for it.
+            Invoke(d, new object[] { e.PercentDone });
+        }
+
+        private void StopThread()
+        {
+            // Only the download thread t is aborted here. The folder fetch thread m is not
+            // touched.
+            if (t != null)
+                if (t.IsAlive)
+                    t.Abort();
+        }
+
+
+        private void DownloadStarted(string FileName)
+        {
+
+            lblCurrentFile.Text = string.Format(m_ResourceManager.GetString("msgDownloading"), FileName);
+        }
+
+        private void myDownloader_DownloadStarted(object sender, DownloadStartEventArgs e)
+        {
+            DownloadStartedCallBack d = new DownloadStartedCallBack(DownloadStarted);
+            Invoke(d, new object[] { e.FileName });
+
+        }
+
+
+        private void btnCheckUploadFiles_Click(object sender, EventArgs e)
+        {
+            SwitchButtons(false);
+            if (ArmaIsRunning(m_ResourceManager))
+            {
+                SwitchButtons(true);
+                return;
+            }
+            if (txtAddonURL.Text == "" || txtDirectory.Text == "")
+            {
+                SwitchButtons(true);
+                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
+                return;
+            }
+            string AddonURL = txtAddonURL.Text;
+            string LocalFolder = txtLocalFolder.Text;
+            dgvFilesForUpload.DataSource = Synchronise.BuildFileList(AddonURL, LocalFolder, true, txtAddonUserName.Text, txtAddonPassWord.Text);
+            RemoveZipDir(txtLocalFolder.Text + @"\Zips");
+            SwitchButtons(true);
+        }
+
+        private void btnZipFiles_Click(object sender, EventArgs e)
+        {
+            SwitchButtons(false);
+
+            if (ArmaIsRunning(m_ResourceManager))
+            {
+                SwitchButtons(true);
+                return;
+            }
+            if (txtAddonURL.Text == "" || txtDirectory.Text == "")
+            {
+                SwitchButtons(true);
+                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
+                return;
+            }
+
+            DorvevanCheckFileNames.CheckDirectory(txtLocalFolder.Text);
+            // When the grid already has rows, the list is rebuilt but its result is not bound. The
+            // bound table, with the user's current marks, is what gets zipped.
+            if (dgvFilesForUpload.Rows.Count == 0)
+            {
+                dgvFilesForUpload.PerformLayout();
+                dgvFilesForUpload.DataSource = Synchronise.BuildFileList(txtAddonURL.Text, txtLocalFolder.Text, false, txtAddonUserName.Text, txtAddonPassWord.Text);
+
+            }
+            else
+            {
+                Synchronise.BuildFileList(txtAddonURL.Text, txtLocalFolder.Text, false, txtAddonUserName.Text, txtAddonPassWord.Text);
+            }
+            RemoveInvalidMarkedFiles((DataTable)dgvFilesForUpload.DataSource);
+
+            DorvevanPboZipper myZipper = new DorvevanPboZipper();
+            myZipper.DestinationDir = txtLocalFolder.Text;
+            myZipper.ZipDir = txtLocalFolder.Text + @"\Zips";
+            myZipper.DT = (DataTable)dgvFilesForUpload.DataSource;
+            myZipper.StartZipping();
+            CalcMD5.CalcMD5SumsForDirectory(txtDirectory.Text, false, false);
+            // File.Move throws if the source is missing or the target already exists. The check
+            // step's RemoveZipDir is what normally empties the Zips folder beforehand.
+            File.Move(myZipper.ZipDir + @"\MD5Sum.xml", myZipper.ZipDir + @"\Rem_MD5Sum.xml");
+            SwitchButtons(true);
+
+        }
+
+        private void RemoveInvalidMarkedFiles(DataTable myDT)
+        {
+
+            if (myDT == null || myDT.Rows.Count == 0)
+                return;
+
+            foreach (DataRow myRow in myDT.Rows)
+            {
+
+                // Column 0 is the Download flag and column 2 is the Status text. A boolean prints
+                // as "True", hence the lower-casing. Rows marked "new local" are unmarked and
+                // never zipped.
+                if (myRow[0].ToString().ToLower() == "true" && myRow[2].ToString() == "new local")
+                {
+                    myRow[0] = false;
+                }
+            }
+
+        }
+
+        public static bool AlreadyRunning()
+        {
+            string curProcess = Process.GetCurrentProcess().ProcessName;
+            Process[] procs = Process.GetProcessesByName(curProcess);
+
+            // The list includes this process itself, so a count above one means another instance
+            // is running.
+            return procs.Length > 1;
+        }
+
+        static bool ArmaIsRunning(System.Resources.ResourceManager m_ResourceManager)
+        {
+            // The name is matched without the ".exe" extension. Returning true tells the caller to
+            // cancel. On Yes, each game process is asked to close and waited for with no timeout,
+            // which blocks the UI thread until it exits.
+            String ProcName = "arma";
+            Process[] procs = Process.GetProcessesByName(ProcName);
+            if (procs.Length > 0)
+            {
+                DialogResult result1 = MessageBox.Show(m_ResourceManager.GetString("msgArmaIsRunning"), m_ResourceManager.GetString("msgWarningArmaIsRunning"), MessageBoxButtons.YesNo);
+                if (result1 == DialogResult.Yes)
+                {
+                    foreach (Process p in procs)
+                    {
+                        p.CloseMainWindow();
+                        p.WaitForExit();
+                    }
+                    return false;
+                }
+                else
+                    return true;
+
+            }
+            return false;
+        }
+
+        private void RemoveZipDir(string Directory)
+        {
+            try
+            {
+                // The delete is recursive. A missing folder or a locked file throws, and the
+                // exception is only logged.
+                System.IO.Directory.Delete(Directory, true);
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+            }
+
+        }
+
+        private void dgvAddonFolders_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Column 0 is the Download checkbox. Clicking it only toggles the mark and does not
+            // open the folder.
+            if (e.ColumnIndex == 0)
+            {
+                return;
+            }
+            if (dgvAddonFolders.Rows.Count > 0)
+            {
+                string M_URL = dgvAddonFolders.CurrentRow.Cells["URL"].Value.ToString();
+
+                // A mod URL that points at a list file loses its last path segment, so
+                // "a/b/list.txt" becomes "a/b" and the folder name is appended to that base.
+                if (M_URL.Contains(".txt"))
+                {
+                    char[] delim = { '/' };
+                    string[] U_Split = M_URL.Split(delim);
+                    M_URL = "";
+                    for (int U_Count = 0; U_Count < U_Split.Length - 1; U_Count++)
+                    {
+                        M_URL += U_Split[U_Count];
+                        if (U_Count != U_Split.Length - 2)
+                        {
+                            M_URL += "/";
+                        }
+                    }
+                }
+
+                txtAddonURL.Text = M_URL + "/" + dgvAddonFolders.CurrentRow.Cells["FolderName"].Value.ToString();
+                // The local target is the game directory plus the server's remote-to-local name
+                // for the folder.
+                txtDirectory.Text = txtArmaDir.Text + @"\" + mySelectedServer.RemoteToLocalName(dgvAddonFolders.CurrentRow.Cells["FolderName"].Value.ToString());
+                DataTable EmptyDT = new DataTable();
+                EmptyDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
+                EmptyDT.Columns.Add("FileName", System.Type.GetType("System.String"));
+                EmptyDT.Columns.Add("Status", System.Type.GetType("System.String"));
+                // The same empty table instance is bound to both grids, so changes to one show in
+                // the other.
+                dgvFilesForDownload.DataSource = EmptyDT;
+                dgvFilesForUpload.DataSource = EmptyDT;
+                MainTab.SuspendLayout();
+                MainTab.SelectedTab = MainTab.TabPages[1];
+                MainTab.BringToFront();
+                MainTab.ResumeLayout();
+                // Switching to the files tab starts the file check immediately.
+                btnCheckFiles.PerformClick();
+            }
+
+        }
+
+
+        private void cmbServers_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SelectServer(cmbServers.Text);
+        }
+
+        private void SelectServer(string ServerName)
+        {
+            // Settings left over from the previous server are cleared and persisted before the new
+            // one loads.
+            Properties.Settings.Default.LastModFolderSequence = "";
+            Properties.Settings.Default.LastHelpFile = "";
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default.Reload();
+            DataTable myDT = (DataTable)dgvFilesForDownload.DataSource;
+            if (myDT != null)
+            {
+                myDT.Clear();
+            }
+            DataTable myDT2 = (DataTable)dgvFilesForUpload.DataSource;
+            if (myDT2 != null)
+            {
+                myDT2.Clear();
+            }
+
+            // Tab 2 stays selected if the user is on it. Any other tab returns to the first.
+            if (MainTab.SelectedIndex != 2)
+            {
+                MainTab.SelectTab(0);
+            }
+            mySelectedServer = myServerList.FindServerByName(ServerName);
+            // The handler is added on every selection and removed in AfterModFolderDownload.
+            // Removing with a new delegate works because delegates compare equal by target and
+            // method.
+            myModFoldersFetcher.ModFoldersDownloaded += new DownloadListCompleteHandler(mySelectedServer_ModFoldersDownloaded);
+
+            txtServerName.Text = mySelectedServer.Name;
+            txtServerURL.Text = mySelectedServer.ModsUrl;
+            txtGameServerPort.Text = mySelectedServer.GamePort.ToString();
+            txtGameServerIP.Text = mySelectedServer.GameIp;
+            txtGamePwd.Text = mySelectedServer.GamePwd;
+            txtDirectory.Text = string.Empty;
+            txtAddonURL.Text = string.Empty;
+
+            txtTSIP.Text = mySelectedServer.TSIp;
+            txtTSLogin.Text = mySelectedServer.TSUser;
+            txtTSNick.Text = mySelectedServer.TSNick;
+            txtTSPort.Text = mySelectedServer.TSPort.ToString();
+            txtTSPwd.Text = mySelectedServer.TSPwd;
+            txtTSChannel.Text = mySelectedServer.TSChannel;
+            txtTSChannelPwd.Text = mySelectedServer.TSChannelPwd;
+
+            chkTSAnonimous.Checked = mySelectedServer.TSAnonimous;
+
+            txtModPwd.Text = mySelectedServer.ModsPwd;
+            txtModSequence.Text = mySelectedServer.ModSequence;
+
+            txtAddonUserName.Text = mySelectedServer.UserName;
+            txtAddonPassWord.Text = mySelectedServer.PassWord;
+
+            DataTable EmptyDT = new DataTable();
+            EmptyDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
+            EmptyDT.Columns.Add("URL", System.Type.GetType("System.String"));
+            EmptyDT.Columns.Add("FolderName", System.Type.GetType("System.String"));
+            dgvAddonFolders.DataSource = EmptyDT;
+
+            SwitchButtons(false);
+            // The folder list is fetched on a background thread. Buttons stay disabled until
+            // AfterModFolderDownload or UnlockServer runs on the UI thread.
+            m = new Thread(StartModFolderDownload);
+            m.Start();
+
+            CheckMods(false);
+            dgvGameSpyPlayers.DataSource = null;
+            txtGameSpyServerInfo.Text = "";
+
+            // The password launch option defaults to on only when the server has a game password.
+            if (txtGamePwd.Text.Trim() == "")
+            {
+                chkLWithPwd.Checked = false;
+            }
+            else
+            {
+                chkLWithPwd.Checked = true;
+            }
+            // TS
+            if (txtTSIP.Text.Trim() != "" && txtTeamSpeakPath.Text != "")
+            {
+                chkLTS.Checked = true;
+            }
+            else
+            {
+                chkLTS.Checked = false;
+            }
+            if (chkLTS.Checked && txtTSOverlayPath.Text != "")
+            {
+                chkLTSOverlay.Checked = true;
+            }
+            else
+            {
+                chkLTSOverlay.Checked = false;
+            }
+            // Enabled state depends only on the configured program files existing. A checkbox can
+            // therefore be checked but disabled.
+            if (!System.IO.File.Exists(Properties.Settings.Default.TeamspeakPath))
+            {
+                chkLTS.Enabled = false;
+            }
+            else
+            {
+                chkLTS.Enabled = true;
+            }
+            if (!System.IO.File.Exists(Properties.Settings.Default.TeamspeakOverlayPath))
+            {
+                chkLTSOverlay.Enabled = false;
+            }
+            else
+            {
+                chkLTSOverlay.Enabled = true;
+            }
+            if (!System.IO.File.Exists(Properties.Settings.Default.TIRPath))
+            {
+                chkLTIR.Enabled = false;
+            }
+            else
+            {
+                chkLTIR.Enabled = true;
+            }
+            GameStatus = string.Empty;
+            btnVisitWebsite.Visible = false;
+
+        }
+
+        private void StartModFolderDownload()
+        {
+
+            // With no mod URL there is nothing to fetch. The list is set empty and the buttons are
+            // unlocked through Invoke, since this runs on the worker thread.
+            if (mySelectedServer.ModsUrl == null || mySelectedServer.ModsUrl.Trim() == "")
+            {
+                mySelectedServer.ModFolders = new ArrayList();
+                UnlockServerInvoker(this);
+
+            }
+
+            else
+            {
+                myModFoldersFetcher.ModsUrl = mySelectedServer.ModsUrl;
+                myModFoldersFetcher.UserName = mySelectedServer.UserName;
+                myModFoldersFetcher.PassWord = mySelectedServer.PassWord;
+
+                myModFoldersFetcher.GetModFolders();
+                // The fetcher's URL is cleared once the fetch returns.
+                myModFoldersFetcher.ModsUrl = string.Empty;
+            }
+
+        }
+
+        private void AfterModFolderDownload()
+        {
+            SwitchButtons(true);
+            myModFoldersFetcher.ModFoldersDownloaded -= new DownloadListCompleteHandler(mySelectedServer_ModFoldersDownloaded);
+            // The entered mod password is compared as an MD5 string against the server's value. An
+            // empty server value means no password is required. On a mismatch the folder list is
+            // emptied.
+            if (CalcMD5.GetMd5SumFromString(txtModPwd.Text) == myModFoldersFetcher.ModsPwd || myModFoldersFetcher.ModsPwd == "")
+            {
+                mySelectedServer.ModFolders = myModFoldersFetcher.ModFolders;
+            }
+            else
+            {
+                mySelectedServer.ModFolders = new ArrayList();
+                MessageBox.Show(m_ResourceManager.GetString("msgInvalidAddonPassword"));
+                DorvevanErrorClass.LogError("Invalid addon password entered", Properties.Settings.Default.LogFile);
+            }
+
+
+            DataTable EmptyDT = new DataTable();
+            EmptyDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
+            EmptyDT.Columns.Add("URL", System.Type.GetType("System.String"));
+            EmptyDT.Columns.Add("FolderName", System.Type.GetType("System.String"));
+            DataRow myEmptyDTRow = EmptyDT.NewRow();
+
+
+            foreach (string FN in mySelectedServer.ModFolders)
+            {
+                myEmptyDTRow = EmptyDT.NewRow();
+                myEmptyDTRow["Download"] = true;
+                // The URL column holds the full mod URL, list file included. The click handlers
+                // strip the file part.
+                myEmptyDTRow["URL"] = mySelectedServer.ModsUrl;
+                myEmptyDTRow["FolderName"] = FN;
+                EmptyDT.Rows.Add(myEmptyDTRow);
+            }
+
+            dgvAddonFolders.DataSource = EmptyDT;
+
+            CheckMods(false);
+            if (Properties.Settings.Default.LastHelpFile != "")
+            {
+                btnVisitWebsite.Visible = true;
+            }
+
+
+            // With auto-download on, every marked folder is queued right after the list arrives.
+            if (Properties.Settings.Default.AutoDownloadAll)
+            {
+                btnDownloadAllMods.PerformClick();
+            }
+
+        }
+
+        void mySelectedServer_ModFoldersDownloaded(object sender)
+        {
+            // The fetcher raises this on its own thread. Invoke marshals the work to the UI thread
+            // and blocks the fetcher until it finishes.
+            this.Invoke(new ModFoldersDownloadCallBack(AfterModFolderDownload));
+        }
+
+        private void UnlockServer()
+        {
+            SwitchButtons(true);
+        }
+
+
+
+        private void UnlockServerInvoker(object sender)
+        {
+            this.Invoke(new UnlockServerCallBack(UnlockServer));
+        }
+
+
+
+
+
+        private void SaveServerList()
+        {
+            if (txtServerName.Text == "")
+                return;
+
+            // Convert.ToInt16 throws on empty or non-numeric text and on values above 32767. The
+            // caller catches this and logs it, and nothing is saved.
+            myServerList.AddServer(txtServerName.Text, txtServerURL.Text, txtGameServerIP.Text,
+            Convert.ToInt16(txtGameServerPort.Text), txtGamePwd.Text, mySelectedServer.GameModFolders, txtTSIP.Text,
+            Convert.ToInt16(txtTSPort.Text), txtTSNick.Text, txtTSLogin.Text, txtTSPwd.Text,
+            chkTSAnonimous.Checked, txtModPwd.Text, txtModSequence.Text, txtAddonUserName.Text, txtAddonPassWord.Text,
+                txtTSChannel.Text, txtTSChannelPwd.Text);
+
+            DorvevanServerSerializer myServerSerializer = new DorvevanServerSerializer();
+
+            myServerSerializer.SerializeNow(myServerList);
+
+        }
+
+        private void btnSaveServer_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SaveServerList();
+                cmbServers.Items.Clear();
+                cmbServers.Items.AddRange(myServerList.Servers.ToArray());
+                // Selecting the last entry raises SelectedIndexChanged, which reloads that server.
+                // With no servers the index is -1 and the selection is cleared.
+                cmbServers.SelectedIndex = cmbServers.Items.Count - 1;
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+            }
+        }
+
+        private void btnRemoveServer_Click(object sender, EventArgs e)
+        {
+            myServerList.RemoveServerByName(cmbServers.Text);
+            cmbServers.Items.Clear();
+            cmbServers.Items.AddRange(myServerList.Servers.ToArray());
+            DorvevanServerSerializer myServerSerializer = new DorvevanServerSerializer();
+            // The removal is written to storage at once. There is no confirmation.
+            myServerSerializer.SerializeNow(myServerList);
+
+        }
+
+        private void DownloadOneModfolder(string ModFolder)
+        {
+            string MURL = mySelectedServer.ModsUrl;
+            if (MURL.Contains(".txt"))
+            {
+                char[] delim = { '/' };
+                string[] U_Split = MURL.Split(delim);
+                MURL = "";
+                for (int U_Count = 0; U_Count < U_Split.Length - 1; U_Count++)
+                {
+                    MURL += U_Split[U_Count];
+                    if (U_Count != U_Split.Length - 2)
+                    {
+                        MURL += "/";
+                    }
+                }
+            }
+
+            txtAddonURL.Text = MURL + "/" + ModFolder;
+            txtDirectory.Text = txtArmaDir.Text + @"\" + mySelectedServer.RemoteToLocalName(ModFolder);
+            DataTable EmptyDT = new DataTable();
+            EmptyDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
+            EmptyDT.Columns.Add("FileName", System.Type.GetType("System.String"));
+            EmptyDT.Columns.Add("Status", System.Type.GetType("System.String"));
+            dgvFilesForDownload.DataSource = EmptyDT;
+            dgvFilesForUpload.DataSource = EmptyDT;
+            MainTab.SuspendLayout();
+            MainTab.SelectedTab = MainTab.TabPages[1];
+            MainTab.BringToFront();
+            MainTab.ResumeLayout();
+            SwitchButtons(true);
+            // The download runs through the button's click handler. The folder leaves the queue
+            // only after that handler returns.
+            btnDownloadCheckedFiles.PerformClick();
+            ModsToDownload.Remove(ModFolder);
+        }
+
+        private void btnDownloadAllMods_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow myRow in dgvAddonFolders.Rows)
+            {
+                // Cell 0 is the Download flag and cell 2 the folder name. A null flag fails the
+                // bool cast.
+                if ((bool)myRow.Cells[0].Value)
+                    ModsToDownload.Add((string)myRow.Cells[2].Value);
+            }
+            if (ModsToDownload.Count > 0)
+                DownloadOneModfolder(ModsToDownload[0].ToString());
+
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Background work is stopped before the form goes away.
+            StopThread();
+            StopQueryThread();
+        }
+
+
+        private void chkEnableUpload_CheckedChanged(object sender, EventArgs e)
+        {
+            DialogResult result1 = MessageBox.Show(m_ResourceManager.GetString("msgEnableUpload"), m_ResourceManager.GetString("msgServerAdminsOnly"), MessageBoxButtons.YesNo);
+            // Only Yes turns upload on, and it takes effect after a restart. No turns it off.
+            if (result1 == DialogResult.Yes)
+            {
+                Properties.Settings.Default.ShowUpload = true;
+                Properties.Settings.Default.Save();
+                Properties.Settings.Default.Reload();
+                MessageBox.Show(m_ResourceManager.GetString("msgPleaseRestart"));
+            }
+            if (result1 == DialogResult.No)
+            {
+                Properties.Settings.Default.ShowUpload = false;
+                Properties.Settings.Default.Save();
+                Properties.Settings.Default.Reload();
+            }
+        }
+
+        private void btnLoadServerList_Click(object sender, EventArgs e)
+        {
+            DorvevanServerIO.SelectServerFile();
+
+        }
+
+        private void btnExportServerList_Click(object sender, EventArgs e)
+        {
+            DorvevanServerIO.SaveServerFile();
+        }
+
+        private void btnRefresh_Click(object sender, EventArgs e)
+        {
+            CheckMods(true);
+        }
+
+        private void CheckMods(bool EqualToServer)
+        {
+            if (!Directory.Exists(Properties.Settings.Default.GameDir))
+            {
+                MessageBox.Show(m_ResourceManager.GetString("msgInvalidGameDir"));
+                return;
+            }
+            // The ItemCheck handler is detached while the list is rebuilt and checked in code, so
+            // these changes don't fire it. The early return above happens before the detach, so
+            // attach and detach stay paired.
+            chlLaunchArma.ItemCheck -= new ItemCheckEventHandler(chlLaunchArma_ItemCheck);
+            chlLaunchArma.Items.Clear();
+            foreach (string s in DorvevanFindModFolders.ModFolders())
+            {
+                // Each folder name is listed once even if the search returns it more than once.
+                if (!chlLaunchArma.Items.Contains(s))
+                {
+                    chlLaunchArma.Items.Add(s);
+                }
+            }
+
+            ArrayList tempList = new ArrayList();
+
+
+            if (EqualToServer)
+            {
+                txtModSequence.Text = "";
+                mySelectedServer.ModSequence = "";
+                foreach (string S_Folders in mySelectedServer.ModFolders)
+                {
+                    int Count = 0;
+                    foreach (string FN in chlLaunchArma.Items)
+                    {
+                        // This is a substring test, not equality: a local folder whose name
+                        // appears anywhere in a server folder name gets checked. For example, a
+                        // local "@ace" matches a server "@acex".
+                        int result = S_Folders.IndexOf(FN);
+                        if (result >= 0)
+                        {
+                            tempList.Add(Count);
+                            // Each matched name is added once with a trailing ";", for example
+                            // "@a;@b;".
+                            if (!txtModSequence.Text.Contains(FN + ";"))
+                                txtModSequence.Text += FN + ";";
+                        }
+                        Count++;
+                    }
+                }
+                // Indices are checked after matching ends. A duplicate index just checks the same
+                // item again.
+                foreach (int i in tempList)
+                {
+                    chlLaunchArma.SetItemChecked(i, true);
+                }
+            }
+            else
+            {
+
+                if (mySelectedServer.GameModFolders != null)
+                {
+                    // first uncheck all items
+                    foreach (int i in chlLaunchArma.CheckedIndices)
+                    {
+                        chlLaunchArma.SetItemChecked(i, false);
+                    }
+                    // Items are checked from the server's saved launch folders, not from its
+                    // download list.
+                    foreach (string S_Folders in mySelectedServer.GameModFolders)
+                    {
+                        int Count = 0;
+                        foreach (string FN in chlLaunchArma.Items)
+                        {
+                            int result = S_Folders.IndexOf(FN);
+                            if (result >= 0)
+                            {
+                                tempList.Add(Count);
+                            }
+                            Count++;
+                        }
+                    }
+                    foreach (int i in tempList)
+                    {
+                        chlLaunchArma.SetItemChecked(i, true);
+                    }
+                }
+            }
+
+            chlLaunchArma.ItemCheck += new ItemCheckEventHandler(chlLaunchArma_ItemCheck);
+        }
+    }
+}
