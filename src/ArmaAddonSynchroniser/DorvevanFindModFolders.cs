@@ -58,7 +58,7 @@ namespace ArmaAddonSynchroniser
             catch (Exception ex)
             {
 
-                ArmaAddonSynchroniser.DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
                 return new ArrayList();
             }
         }
@@ -84,7 +84,7 @@ namespace ArmaAddonSynchroniser
             catch (Exception ex)
             {
 
-                ArmaAddonSynchroniser.DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
                 return new ArrayList();
             }
         }
@@ -110,7 +110,7 @@ namespace ArmaAddonSynchroniser
             catch (Exception ex)
             {
 
-                ArmaAddonSynchroniser.DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
                 return new ArrayList();
             }
         }

@@ -56,7 +56,7 @@ namespace ArmaAddonSynchroniser
 				}
 			}
 			// Runs before any launch step. The game executable is only checked after this point.
-			this.ArmaIsRunning(this.m_ResourceManager);
+			ArmaIsRunning(this.m_ResourceManager);
 			// The combo box shows its placeholder resource text when no server is picked, and that
 			// text must never be saved as the default server.
 			if (this.cmbServers.Text != this.m_ResourceManager.GetString("cmbServers"))
@@ -579,7 +579,7 @@ namespace ArmaAddonSynchroniser
 						string text3 = Settings.Default.AddonsExtraInfoURL;
 						// The download list uses the server's compression mode, not the local
 						// setting, because these names come from the server.
-						string text4 = this.dgvFilesForDownload.CurrentRow.Cells["FileName"].Value.ToString().Replace(this.ServerCompression.Mode, "");
+						string text4 = this.dgvFilesForDownload.CurrentRow.Cells["FileName"].Value.ToString().Replace(ServerCompression.Mode, "");
 						text3 = text3.Replace("#KEYWORD#", text4);
 						Process.Start(text3);
 					}

@@ -23,13 +23,151 @@ namespace ArmaAddonSynchroniser
 {
     public partial class MainForm : Form
     {
-        Thread t, m;
         string GameStatus;
         DorvevanServerList myServerList = new DorvevanServerList();
         DorvevanServer mySelectedServer = new DorvevanServer();
         DorvevanModFolderFetcher myModFoldersFetcher = new DorvevanModFolderFetcher();
-        System.Resources.ResourceManager m_ResourceManager = new System.Resources.ResourceManager(typeof(global::ArmaAddonSynchroniser.Resource).FullName, Assembly.GetExecutingAssembly());
+        System.Resources.ResourceManager m_ResourceManager = new System.Resources.ResourceManager(typeof(global::ArmaAddonSynchroniser.ArmaAddonSynchroniser).FullName, Assembly.GetExecutingAssembly());
         ArrayList ModsToDownload = new ArrayList();
+        private System.ComponentModel.IContainer components = null;
+        DataGridViewCellStyle StyleOk = new DataGridViewCellStyle();
+        DataGridViewCellStyle StyleNewLocal = new DataGridViewCellStyle();
+        DataGridViewCellStyle StyleNew = new DataGridViewCellStyle();
+        bool TimerRunning = false;
+        public System.Globalization.CultureInfo CurrentCulture = new System.Globalization.CultureInfo("en-US");
+        string ArmaAddonSyncDir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync";
+        bool AutoRun = false;
+        string AutoRunInputFolder = "";
+        string AutoRunOutputFolder = "";
+        string AutoRunWebpage = "";
+        string AutoRunModSequence = "";
+
+        delegate void UpdateProgressCallBack(int PercentDone);
+        delegate void DownloadStartedCallBack(string FileName);
+        delegate void ModFoldersDownloadCallBack();
+        delegate void UnlockServerCallBack();
+        delegate void QueryServerCallBack(QueryFinishedArguments e);
+
+        public MainForm(string[] args)
+        {
+            InitializeComponent();
+            StyleOk.BackColor = System.Drawing.Color.PaleGreen;
+            StyleNewLocal.BackColor = System.Drawing.Color.LightSkyBlue;
+            StyleNew.BackColor = System.Drawing.Color.LightSalmon;
+            // The repository generator's batch file starts the program as
+            // -auto -input="..." -output="..." -webpage="..." -modsequence="..."
+            foreach (string arg in args)
+            {
+                if (arg == "-auto")
+                    AutoRun = true;
+                else if (arg.StartsWith("-input="))
+                    AutoRunInputFolder = arg.Substring(7);
+                else if (arg.StartsWith("-output="))
+                    AutoRunOutputFolder = arg.Substring(8);
+                else if (arg.StartsWith("-webpage="))
+                    AutoRunWebpage = arg.Substring(9);
+                else if (arg.StartsWith("-modsequence="))
+                    AutoRunModSequence = arg.Substring(13);
+            }
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            Thread.CurrentThread.CurrentUICulture = CurrentCulture;
+            WalkControlsRecursive(this);
+            MenuItemUpdate.Text = m_ResourceManager.GetString("MenuItemUpdate");
+            MenuItemApplicationFolder.Text = m_ResourceManager.GetString("MenuItemApplicationFolder");
+            btnAddServer.Text = m_ResourceManager.GetString("btnAddServer");
+            btnAboutToolStripMenuItem.Text = m_ResourceManager.GetString("btnAbout");
+            cmbServers.Text = m_ResourceManager.GetString("cmbServers");
+            DorvevanErrorClass.CheckDirectory(ArmaAddonSyncDir);
+
+            if (AutoRun)
+            {
+                RepositryGenerator myGenerator = new RepositryGenerator();
+                myGenerator.AutoRun = true;
+                myGenerator.AutoRunInputFolder = AutoRunInputFolder;
+                myGenerator.AutoRunOutputFolder = AutoRunOutputFolder;
+                myGenerator.AutoRunWebpage = AutoRunWebpage;
+                myGenerator.AutoRunModSequence = AutoRunModSequence;
+                myGenerator.ShowDialog();
+                Close();
+                return;
+            }
+
+            // The settings are shown before the handlers that save them are wired, so loading saves nothing.
+            txtArmaDir.Text = Settings.Default.GameDir;
+            txtArmaEXEPath.Text = Settings.Default.ArmaEXEPath;
+            txtTeamSpeakPath.Text = Settings.Default.TeamspeakPath;
+            txtTSOverlayPath.Text = Settings.Default.TeamspeakOverlayPath;
+            txtTIRPath.Text = Settings.Default.TIRPath;
+            txtAddonsExtraInfoURL.Text = Settings.Default.AddonsExtraInfoURL;
+            chkUseCache.Checked = Settings.Default.UseCache;
+            chkUseCacheAutoRefresh.Checked = Settings.Default.UseAutoRefreshCache;
+            chkUseQuickAutoRefreshCache.Checked = Settings.Default.UseQuickAutoRefreshCache;
+            chkTryLocalCopy.Checked = Settings.Default.TryLocalCopy;
+            numCacheKeepDays.Value = Settings.Default.CacheKeepDays;
+            chkEnableUpload.Checked = Settings.Default.ShowUpload;
+            chkEnableOpenServerHlp.Checked = Settings.Default.ViewServerHelpFile;
+            chkAutoDownload.Checked = Settings.Default.AutoDownloadAll;
+            cmbCompression.SelectedItem = Settings.Default.DownloadExtension;
+            chkLNoSplash.Checked = Settings.Default.LaunchSplash;
+            chkLMaxMem.Checked = Settings.Default.LaunchMaxMem;
+            txtLaunchMaxMem.Text = Settings.Default.LaunchMaxMemValue;
+            chkLWorld.Checked = Settings.Default.LaunchWorld;
+            chkLExtraParameter.Checked = Settings.Default.LaunchUseExtraParameter;
+            txtLaunchExtraParam.Text = Settings.Default.LaunchExtraParameter;
+
+            chkEnableUpload.CheckedChanged += new EventHandler(chkEnableUpload_CheckedChanged);
+            chkLNoSplash.CheckedChanged += new EventHandler(chkLaunchNoSplash_CheckedChanged);
+            chkLMaxMem.CheckedChanged += new EventHandler(chkLaunchMaxMem_CheckedChanged);
+            chkLWorld.CheckedChanged += new EventHandler(chkLaunchWorld_CheckedChanged);
+            chkLExtraParameter.CheckedChanged += new EventHandler(chkLaunchExtraParameter_CheckedChanged);
+            txtLaunchExtraParam.TextChanged += new EventHandler(txtLaunchExtraParam_TextChanged);
+            chkEnableOpenServerHlp.CheckedChanged += new EventHandler(chkEnableOpenServerHlp_CheckedChanged);
+            chkAutoDownload.CheckedChanged += new EventHandler(chkAutoDownload_CheckedChanged);
+            cmbCompression.SelectedIndexChanged += new EventHandler(cmbCompression_SelectedIndexChanged);
+
+            if (!Settings.Default.ShowUpload)
+            {
+                MainTab.TabPages.Remove(tabUpload);
+            }
+
+            if (File.Exists(ArmaAddonSyncDir + "\\ServerList.dat"))
+            {
+                myServerList = new DorvevanServerSerializer().DeSerializeNow();
+            }
+            cmbServers.Items.AddRange(myServerList.Servers.ToArray());
+            cmbServers.SelectedIndexChanged += new EventHandler(cmbServers_SelectedIndexChanged);
+            if (cmbServers.Items.IndexOf(myServerList.FindServerByName(Settings.Default.DefaultServer)) >= 0)
+            {
+                cmbServers.SelectedItem = myServerList.FindServerByName(Settings.Default.DefaultServer);
+            }
+
+            // The checksum cache of the game folder is refreshed when it is older than the days to keep.
+            if (Settings.Default.UseCache && Settings.Default.UseAutoRefreshCache && Settings.Default.CacheLastRefresh.AddDays((double)Settings.Default.CacheKeepDays) < DateTime.Now)
+            {
+                CacheGenerator myCacheGenerator = new CacheGenerator();
+                myCacheGenerator.BasePath = Settings.Default.GameDir;
+                myCacheGenerator.AutoRun = true;
+                myCacheGenerator.Show();
+            }
+        }
+
+        private void WalkControlsRecursive(Control Container)
+        {
+            foreach (Control C in Container.Controls)
+            {
+                if ((C is Label || C is Button || C is GroupBox || C is TabPage || C is CheckBox) && m_ResourceManager.GetString(C.Name) != null)
+                {
+                    C.Text = m_ResourceManager.GetString(C.Name);
+                }
+                if (C.Controls.Count > 0)
+                {
+                    WalkControlsRecursive(C);
+                }
+            }
+        }
 
 
         private void UpdateProgress(int PercentDone)
@@ -721,6 +859,363 @@ namespace ArmaAddonSynchroniser
             }
 
             chlLaunchArma.ItemCheck += new ItemCheckEventHandler(chlLaunchArma_ItemCheck);
+        }
+
+        private void btnCheckFiles_Click(object sender, EventArgs e)
+        {
+            SwitchButtons(false);
+            if (ArmaIsRunning(m_ResourceManager))
+            {
+                SwitchButtons(true);
+                return;
+            }
+            if (txtAddonURL.Text == "" || txtLocalFolder.Text == "")
+            {
+                SwitchButtons(true);
+                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
+                return;
+            }
+            dgvFilesForDownload.DataSource = Synchronise.BuildFileList(txtAddonURL.Text, txtLocalFolder.Text, false, txtAddonUserName.Text, txtAddonPassWord.Text);
+            RemoveZipDir(txtLocalFolder.Text + @"\Zips");
+            SwitchButtons(true);
+        }
+
+        private void btnDownloadCheckedFiles_Click(object sender, EventArgs e)
+        {
+            SwitchButtons(false);
+            if (ArmaIsRunning(m_ResourceManager))
+            {
+                SwitchButtons(true);
+                return;
+            }
+            if (txtAddonURL.Text == "" || txtLocalFolder.Text == "")
+            {
+                SwitchButtons(true);
+                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
+                return;
+            }
+            // A folder queued by btnDownloadAllMods arrives with an empty list, which is checked first.
+            if (dgvFilesForDownload.Rows.Count == 0)
+            {
+                dgvFilesForDownload.DataSource = Synchronise.BuildFileList(txtAddonURL.Text, txtLocalFolder.Text, false, txtAddonUserName.Text, txtAddonPassWord.Text);
+            }
+            DataTable DT = (DataTable)dgvFilesForDownload.DataSource;
+            if (Settings.Default.TryLocalCopy && DT != null && DT.Rows.Count > 0)
+            {
+                DorvevanFileSearcher mySearcher = new DorvevanFileSearcher();
+                mySearcher.DT = DT;
+                mySearcher.ArmaDirectory = txtArmaDir.Text;
+                mySearcher.ModDirectory = txtLocalFolder.Text;
+                mySearcher.SilentMode = ModsToDownload.Count > 0;
+                mySearcher.CompareAndCopy();
+                mySearcher.PrintResult();
+                // Files found under the game folder are not downloaded again.
+                foreach (DataRow myRow in DT.Rows)
+                {
+                    if (mySearcher.FoundMD5List.Contains(myRow["MD5"].ToString()))
+                        myRow["Download"] = false;
+                }
+            }
+            DorvevanPboDownloader myDownloader = new DorvevanPboDownloader();
+            myDownloader.DT = DT;
+            myDownloader.TargetUrl = txtAddonURL.Text;
+            myDownloader.DestinationDir = txtLocalFolder.Text + @"\Zips";
+            myDownloader.UnzipDir = txtLocalFolder.Text;
+            myDownloader.UserName = txtAddonUserName.Text;
+            myDownloader.PassWord = txtAddonPassWord.Text;
+            myDownloader.ProgressChanged += new DownloadProgressHandler(myDownloader_ProgressChanged);
+            myDownloader.DownloadStarted += new DownloadStartHandler(myDownloader_DownloadStarted);
+            myDownloader.AllDownloadsComplete += new DorvevanPboDownloader.AllDownloadsCompleteHandler(myDownloader_AllDownloadsComplete);
+            t = new Thread(myDownloader.StartDownload);
+            t.Start();
+        }
+
+        private void myDownloader_AllDownloadsComplete(object sender)
+        {
+            // The downloader removes its Zips folder after this returns, so the files are checked again first.
+            Invoke(new MethodInvoker(AfterDownload));
+        }
+
+        private void AfterDownload()
+        {
+            SwitchButtons(true);
+            lblCurrentFile.Text = m_ResourceManager.GetString("msgDownloadFinished");
+            btnCheckFiles.PerformClick();
+            if (ModsToDownload.Count > 0)
+            {
+                DownloadOneModfolder(ModsToDownload[0].ToString());
+            }
+        }
+
+        private void btnBrowse1_Click(object sender, EventArgs e)
+        {
+            BrowseFolder(txtLocalFolder, "msgSelectDirectory");
+        }
+
+        private void btnBrowse2_Click(object sender, EventArgs e)
+        {
+            BrowseFolder(txtDirectory, "msgSelectDirectory");
+        }
+
+        private void BrowseFolder(TextBox Target, string Description)
+        {
+            FolderBrowserDialog FBD = new FolderBrowserDialog();
+            FBD.Description = m_ResourceManager.GetString(Description);
+            FBD.SelectedPath = Target.Text;
+            if (FBD.ShowDialog() == DialogResult.OK)
+            {
+                Target.Text = FBD.SelectedPath;
+            }
+        }
+
+        private void txtDirectory_TextChanged(object sender, EventArgs e)
+        {
+            if (txtLocalFolder.Text != txtDirectory.Text)
+                txtLocalFolder.Text = txtDirectory.Text;
+        }
+
+        private void txtLocalFolder_TextChanged(object sender, EventArgs e)
+        {
+            if (txtDirectory.Text != txtLocalFolder.Text)
+                txtDirectory.Text = txtLocalFolder.Text;
+        }
+
+        private void btnZip_Click(object sender, EventArgs e)
+        {
+            SwitchButtons(false);
+            if (ArmaIsRunning(m_ResourceManager))
+            {
+                SwitchButtons(true);
+                return;
+            }
+            if (txtAddonURL.Text == "" || txtDirectory.Text == "")
+            {
+                SwitchButtons(true);
+                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
+                return;
+            }
+            DorvevanCheckFileNames.CheckDirectory(txtDirectory.Text);
+            CalcMD5.CalcMD5SumsForDirectoryRepositry(txtDirectory.Text, true, false, txtDirectory.Text + @"\Zips");
+            SwitchButtons(true);
+        }
+
+        private void dgvFilesForUpload_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            string text = dgvFilesForUpload.Rows[e.RowIndex].Cells["UplStatus"].Value.ToString();
+            if (text == "ok")
+                dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleOk;
+            else if (text == "new local")
+                dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleNewLocal;
+            else if (text == "new" | text == "changed")
+                dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleNew;
+        }
+
+        private void btnFullRepositryGenerator_Click(object sender, EventArgs e)
+        {
+            new RepositryGenerator().Show();
+        }
+
+        private void btnOpenCacheManager_Click(object sender, EventArgs e)
+        {
+            CacheGenerator myCacheGenerator = new CacheGenerator();
+            myCacheGenerator.BasePath = txtArmaDir.Text;
+            myCacheGenerator.Show();
+        }
+
+        private void btnOpenCacheQuery_Click(object sender, EventArgs e)
+        {
+            new CacheQueryTool().Show();
+        }
+
+        private void btnDeleteServersDat_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(m_ResourceManager.GetString("btnDeleteServersDat") + "?", "ServerList.dat", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            try
+            {
+                File.Delete(ArmaAddonSyncDir + "\\ServerList.dat");
+                myServerList = new DorvevanServerList();
+                cmbServers.Items.Clear();
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
+            }
+        }
+
+        private void btnVisitWebsite_Click(object sender, EventArgs e)
+        {
+            LaunchBrowser();
+        }
+
+        private void tabMainServerDetails_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            // The tabs stand on the left, so their captions are drawn here, horizontally.
+            TabPage Page = tabMainServerDetails.TabPages[e.Index];
+            e.DrawBackground();
+            TextRenderer.DrawText(e.Graphics, Page.Text, e.Font, e.Bounds, e.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
+        private void btnUseArmaHolicModInfo_Click(object sender, EventArgs e)
+        {
+            txtAddonsExtraInfoURL.Text = "http://www.armaholic.com/list.php?c=addons&s=#KEYWORD#";
+        }
+
+        private void btnUseArmaInfoModInfo_Click(object sender, EventArgs e)
+        {
+            txtAddonsExtraInfoURL.Text = "http://www.armedassault.info/index.php?cat=addons&search=#KEYWORD#";
+        }
+
+        private void btnBrowseArmaDir_Click(object sender, EventArgs e)
+        {
+            BrowseFolder(txtArmaDir, "msgSelectArmaDirectory");
+        }
+
+        private void btnBrowsArmaExe_Click(object sender, EventArgs e)
+        {
+            DorvevanFileDialog.Open(txtArmaEXEPath, "*.exe", m_ResourceManager.GetString("msgSelectArmaExe"));
+        }
+
+        private void btnBrowseTSPath_Click(object sender, EventArgs e)
+        {
+            DorvevanFileDialog.Open(txtTeamSpeakPath, "*.exe", m_ResourceManager.GetString("msgSelectTSExe"));
+        }
+
+        private void btnBrowseTSOverlayPath_Click(object sender, EventArgs e)
+        {
+            DorvevanFileDialog.Open(txtTSOverlayPath, "*.exe", m_ResourceManager.GetString("msgSelectTSOExe"));
+        }
+
+        private void btnBrowseTIRPath_Click(object sender, EventArgs e)
+        {
+            DorvevanFileDialog.Open(txtTIRPath, "*.exe", m_ResourceManager.GetString("msgSelectTIRExe"));
+        }
+
+        private void btnDetectArmaDir_Click(object sender, EventArgs e)
+        {
+            string GameDir = null;
+            try
+            {
+                GameDir = Registry.Read("MAIN");
+                if (string.IsNullOrEmpty(GameDir))
+                    GameDir = Registry.ReadVista64("MAIN");
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.LogError(ex.Message, Settings.Default.LogFile);
+            }
+            if (string.IsNullOrEmpty(GameDir))
+                MessageBox.Show(m_ResourceManager.GetString("msgWarnCannotFindArmaDir"));
+            else
+                txtArmaDir.Text = GameDir;
+        }
+
+        private void btnDetectArmaExePath_Click(object sender, EventArgs e)
+        {
+            DetectProgram(txtArmaEXEPath, txtArmaDir.Text, "arma.exe", "msgWarnCannotFindArmaExe");
+        }
+
+        private void btnDetectTSPath_Click(object sender, EventArgs e)
+        {
+            DetectProgram(txtTeamSpeakPath, Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "TeamSpeak.exe", "msgWarnCannotFindTSExe");
+        }
+
+        private void btnDetectTSOverlayPath_Click(object sender, EventArgs e)
+        {
+            DetectProgram(txtTSOverlayPath, Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "TSOverlay.exe", "msgWarnCannotFindTSOExe");
+        }
+
+        private void btnDetectTirPath_Click(object sender, EventArgs e)
+        {
+            DetectProgram(txtTIRPath, Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "TrackIR*.exe", "msgWarnCannotFindTIRExe");
+        }
+
+        private void DetectProgram(TextBox Target, string Folder, string FileName, string Warning)
+        {
+            string Found = new DorvevanFileSearcher().DirSearchClean(Folder, FileName, true);
+            if (Found == "")
+                MessageBox.Show(m_ResourceManager.GetString(Warning));
+            else
+                Target.Text = Found;
+        }
+
+        private void btnInstallContig_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(m_ResourceManager.GetString("msgContigInstallationSteps"));
+            if (InstallTool("contig.exe"))
+                MessageBox.Show(m_ResourceManager.GetString("msgContigInstalled"));
+        }
+
+        private void btnDefragGameDir_Click(object sender, EventArgs e)
+        {
+            if (Process.GetProcessesByName("arma").Length > 0)
+            {
+                MessageBox.Show(m_ResourceManager.GetString("msgCannotDefragArmaRunning"));
+                return;
+            }
+            if (!File.Exists(ArmaAddonSyncDir + "\\contig.exe"))
+            {
+                MessageBox.Show(m_ResourceManager.GetString("msgPleaseInstallContig"));
+                return;
+            }
+            Process process = new Process();
+            try
+            {
+                process.StartInfo.FileName = ArmaAddonSyncDir + "\\contig.exe";
+                process.StartInfo.Arguments = "-s \"" + txtArmaDir.Text + "\\*.*\"";
+                process.Start();
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
+            }
+            finally
+            {
+                process.Close();
+            }
+        }
+
+        private void btnInstallDSCheckSignatures_Click(object sender, EventArgs e)
+        {
+            InstallTool("DSCheckSignatures.exe");
+        }
+
+        private void btnInstallDSSignFile_Click(object sender, EventArgs e)
+        {
+            InstallTool("DSSignFile.exe");
+        }
+
+        private void btnInstallDSCreateKey_Click(object sender, EventArgs e)
+        {
+            InstallTool("DSCreateKey.exe");
+        }
+
+        /// <summary>
+        /// Lets the user pick an outside tool and copies it into the ArmaAddonSync folder under the name it is started by.
+        /// </summary>
+        private bool InstallTool(string ToolName)
+        {
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Filter = ToolName + "|" + ToolName + "|*.exe|*.exe";
+            ofd.Title = ToolName;
+            if (ofd.ShowDialog() != DialogResult.OK)
+                return false;
+            try
+            {
+                DorvevanErrorClass.CheckDirectory(ArmaAddonSyncDir);
+                File.Copy(ofd.FileName, ArmaAddonSyncDir + "\\" + ToolName, true);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
+                return false;
+            }
+        }
+
+        private void btnAboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, m_ResourceManager.GetString("btnAbout"));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace ArmaAddonSynchroniser
             }
             catch (Exception ex)
             {
-                ArmaAddonSynchroniser.DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
             }
         }
         #endregion
@@ -142,16 +142,16 @@ namespace ArmaAddonSynchroniser
 
             if (!Upload)
             {
-                LocalFiles = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\Rem_MD5Sum.xml");
-                RemoteFiles = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\MD5Sum.xml");
+                LocalFiles = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\MD5Sum.xml");
+                RemoteFiles = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\Rem_MD5Sum.xml");
                 if (LocalFiles.Items == null)
                 {
-                    MessageBox.Show("Unable to load remote xml");
+                    MessageBox.Show("Unable to load local xml");
                     return new DataTable();
                 }
                 if (RemoteFiles.Items == null)
                 {
-                    MessageBox.Show("Unable to load local xml");
+                    MessageBox.Show("Unable to load remote xml");
                     return new DataTable();
                 }
             }
