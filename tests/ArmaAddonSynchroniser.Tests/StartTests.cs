@@ -1,0 +1,42 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ArmaAddonSynchroniser.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainFormStartsWithResourceCaptionsSettingsAndSavedServers()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                DorvevanServerList list = new DorvevanServerList();
+                list.AddServer("Alpha", "", "127.0.0.1", 2302, "", new System.Collections.ArrayList(), "", 8767, "", "", "", false, "", "", "", "", "", "");
+                new DorvevanServerSerializer().SerializeNow(list);
+                Properties.Settings.Default.GameDir = temp.Path;
+                Properties.Settings.Default.LaunchWorld = true;
+                Properties.Settings.Default.DownloadExtension = ".7z";
+
+                using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
+                {
+                    host.Do(form =>
+                    {
+                        Assert.Equal(ArmaAddonSynchroniser.btnCheckFiles, FormHost<MainForm>.Field<Button>(form, "btnCheckFiles").Text);
+                        Assert.Equal(ArmaAddonSynchroniser.tabSettings, FormHost<MainForm>.Field<TabPage>(form, "tabSettings").Text);
+                        Assert.Equal(ArmaAddonSynchroniser.btnAbout, FormHost<MainForm>.Field<ToolStripMenuItem>(form, "btnAboutToolStripMenuItem").Text);
+                        Assert.Equal(temp.Path, FormHost<MainForm>.Field<TextBox>(form, "txtArmaDir").Text);
+                        Assert.True(FormHost<MainForm>.Field<CheckBox>(form, "chkLWorld").Checked);
+                        Assert.Equal(".7z", FormHost<MainForm>.Field<ComboBox>(form, "cmbCompression").Text);
+                        Assert.Equal("Alpha", FormHost<MainForm>.Field<ToolStripComboBox>(form, "cmbServers").Items[0].ToString());
+                        // Without ShowUpload the upload tab is removed.
+                        Assert.False(FormHost<MainForm>.Field<TabControl>(form, "MainTab").TabPages.Contains(FormHost<MainForm>.Field<TabPage>(form, "tabUpload")));
+                    });
+                }
+                Assert.Equal("", boxes.All);
+                Assert.True(Directory.Exists(temp.AppDir));
+            }
+        }
+    }
+}
