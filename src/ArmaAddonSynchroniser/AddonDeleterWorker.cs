@@ -35,7 +35,7 @@ namespace ArmaAddonSynchroniser
                 if (string.IsNullOrEmpty(BasePath) || !Directory.Exists(BasePath))
                     return;
 
-                // The records hold lower-cased full paths, as AddonsListWorker lists them.
+                // The records hold full paths, as AddonsListWorker lists them; the prefix is compared ignoring case.
                 string Base = Path.GetFullPath(BasePath).ToLower().TrimEnd('\\', '/');
                 dbAddons dbAdd = new dbAddons();
                 foreach (AddonsMD5 Rec in dbAdd.FetchByPath(Base + "%"))

@@ -38,10 +38,10 @@ namespace ArmaAddonSynchroniser
 
                 foreach (FileInfo file in Files)
                 {
-                    // Each entry is a three-item list: lower-cased full path, write time without
+                    // Each entry is a three-item list: full path, write time without
                     // milliseconds, and size in kilobytes as a float.
                     ArrayList D = new ArrayList();		
-                    D.Add(file.FullName.ToLower());  
+                    D.Add(file.FullName);  
                     // Dropping the milliseconds makes times compare to the whole second, so
                     // 12:00:05.730 becomes 12:00:05.000.
                     D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
@@ -60,9 +60,10 @@ namespace ArmaAddonSynchroniser
                 foreach (string dir in dirs)
                 {
                     // The test is on the whole lower-cased path, so any folder whose path holds
-                    // ".svn" or "\zip", such as "\zipped", is skipped with its subfolders.
+                    // ".svn" or "\zip" ("/zip" where '/' is the separator), such as "\zipped", is skipped
+                    // with its subfolders.
                     if (dir.ToLower().Contains(".svn")) continue;
-                    if (dir.ToLower().Contains(@"\zip")) continue;
+                    if (dir.ToLower().Contains(Path.DirectorySeparatorChar + "zip")) continue;
 
                     DirectoryInfo d1 = new DirectoryInfo(dir);
                     FileInfo[] Files2 = d1.GetFiles(searchstring);
@@ -70,7 +71,7 @@ namespace ArmaAddonSynchroniser
                     foreach (FileInfo file in Files2)
                     {
                         ArrayList D = new ArrayList();
-                        D.Add(file.FullName.ToLower());
+                        D.Add(file.FullName);
                         D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
                         D.Add(Convert.ToSingle(file.Length / 1024));
                         FileList.Add(D);

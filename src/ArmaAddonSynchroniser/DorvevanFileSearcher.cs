@@ -203,8 +203,8 @@ namespace ArmaAddonSynchroniser
             // The trailing separator stops a sibling such as "Mods2" from passing the prefix test
             // for "Mods".
             string baseDir = Path.GetFullPath(ModDirectory + "\\");
-            if (!baseDir.EndsWith("\\"))
-                baseDir += "\\";
+            if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                baseDir += Path.DirectorySeparatorChar;
             string fullTarget = Path.GetFullPath(target);
             // The length check rejects a target equal to the mod directory itself.
             return fullTarget.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase) && fullTarget.Length > baseDir.Length;

@@ -53,6 +53,8 @@ namespace ArmaAddonSynchroniser
 
                     }
                 }
+                // In name order, as NTFS lists folders; other file systems list them unordered.
+                FoundMods.Sort(StringComparer.OrdinalIgnoreCase);
                 return FoundMods;
             }
             catch (Exception ex)

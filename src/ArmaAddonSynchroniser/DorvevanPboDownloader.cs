@@ -38,6 +38,8 @@ namespace ArmaAddonSynchroniser
             }
 
             FileDownloader down;
+            // The check step removes the Zips folder, so it is made again here.
+            System.IO.Directory.CreateDirectory(DestinationDir);
 
             foreach (DataRow dr in DT.Rows)
             {
@@ -134,11 +136,12 @@ namespace ArmaAddonSynchroniser
 
         private void RaiseAllDownloadsComplete(string DestinationDir)
         {
-            if (AllDownloadsComplete != null)
-                AllDownloadsComplete(this);
             //now we no longer want the zip dir we know all the files are there
             //just clean this out so we aren't storing zips all the time
+            // Removed before the event: its handler checks the files again, which makes and removes Zips itself.
             RemoveZipDir(DestinationDir);
+            if (AllDownloadsComplete != null)
+                AllDownloadsComplete(this);
         }
 
         private void RemoveZipDir(string Directory)

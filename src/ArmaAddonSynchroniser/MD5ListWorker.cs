@@ -15,7 +15,7 @@ namespace ArmaAddonSynchroniser
     {
         public ArrayList Files;
 
-        // One entry per file handled: ArrayList{string lowerPath, string md5}.
+        // One entry per file handled: ArrayList{string fullPath, string md5}.
         public ArrayList MD5List = new ArrayList();
 
         private BackgroundWorker bgWorker = null;
@@ -41,7 +41,7 @@ namespace ArmaAddonSynchroniser
                 string FilePath = "";
                 try
                 {
-                    // Each entry is ArrayList{string lowerPath, DateTime lastWrite, float sizeKB}.
+                    // Each entry is ArrayList{string fullPath, DateTime lastWrite, float sizeKB}.
                     ArrayList D = (ArrayList)Files[i];
                     FilePath = (string)D[0];
                     DateTime LastWrite = (DateTime)D[1];

@@ -932,7 +932,7 @@ namespace ArmaAddonSynchroniser
 
         private void myDownloader_AllDownloadsComplete(object sender)
         {
-            // The downloader removes its Zips folder after this returns, so the files are checked again first.
+            // The downloader has already removed its Zips folder; the files are checked again on the UI thread.
             Invoke(new MethodInvoker(AfterDownload));
         }
 

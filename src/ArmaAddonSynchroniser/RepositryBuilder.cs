@@ -34,7 +34,7 @@ namespace ArmaAddonSynchroniser
 
         /// <summary>
         /// Collects every folder under Path that directly holds files, excluding paths containing
-        /// "\Zips"; empty folders are walked but not listed.
+        /// "\Zips" ("/Zips" where '/' is the separator); empty folders are walked but not listed.
         /// </summary>
         private void GetSubFolders(string Path)
         {
@@ -42,7 +42,7 @@ namespace ArmaAddonSynchroniser
             FileInfo[] files = delpat.GetFiles("*.*");
             if (!ModfoldersForRepositry.Contains(Path) && files.Length > 0)
             {
-                if (!Path.Contains(@"\Zips"))  //don't add zips!!!!!!!!!!!!!!!!!!!!!!!!
+                if (!Path.Contains(System.IO.Path.DirectorySeparatorChar + "Zips"))  //don't add zips!!!!!!!!!!!!!!!!!!!!!!!!
                     ModfoldersForRepositry.Add(Path);
             }
             DirectoryInfo[] dirs = delpat.GetDirectories("*.*");
@@ -51,7 +51,7 @@ namespace ArmaAddonSynchroniser
                 FileInfo[] filesb = dir.GetFiles("*.*");
                 // Child folders are added here without the Contains check, so
                 // ModfoldersForRepositry may hold the same path more than once.
-                if ((filesb.Length > 0) && !dir.FullName.Contains(@"\Zips"))
+                if ((filesb.Length > 0) && !dir.FullName.Contains(System.IO.Path.DirectorySeparatorChar + "Zips"))
                     ModfoldersForRepositry.Add(dir.FullName);
                 GetSubFolders(dir.FullName);
             }
@@ -73,7 +73,7 @@ namespace ArmaAddonSynchroniser
             {
                 // Paths become relative to InputDir with forward slashes, e.g.
                 // InputDir\@mod\addons becomes @mod/addons.
-                string NewPath_Old = s.Replace((InputDir + "\\"), "");
+                string NewPath_Old = s.Substring(InputDir.Length + 1);
                 string NewPath = NewPath_Old.Replace("\\", "/");
                 GenerateModfolders.AppendLine(NewPath);
             }
@@ -213,6 +213,8 @@ namespace ArmaAddonSynchroniser
             PS1.RedirectStandardError = true;
             PS1.CreateNoWindow = true;
             PS1.Arguments = QuoteArgument(authorithy);
+            // The tool writes the key pair into its working folder, from where RepositryGenerator copies it.
+            PS1.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             P1.StartInfo = PS1;
             try
             {

@@ -311,7 +311,7 @@ namespace ArmaAddonSynchroniser
         private void btnSaveParametersAsBatch_Click(object sender, EventArgs e)
         {
             String ParameterString = "\"" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "ArmaAddonSynchroniser.exe\" -auto -input=\"" + txtInputDir.Text + "\" -output=\"" + txtOutputDir.Text + "\" -webpage=\"" + txtWebpage.Text + "\" -modsequence=\"" + txtModSequence.Text + "\"";
-            DorvevanErrorClass.LogToFileOverwrite(ParameterString, "AutoRunArmaSync.bat");
+            DorvevanErrorClass.LogToFileOverwrite(ParameterString, AppDomain.CurrentDomain.BaseDirectory.ToString() + "AutoRunArmaSync.bat");
 
             //open file
             Process P = new Process();

@@ -81,7 +81,7 @@ namespace ArmaAddonSynchroniser.Tests
                 try { context = listener.GetContext(); }
                 catch (Exception) { return; }
                 string relative = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).Trim('/');
-                string file = Path.Combine(root, relative.Replace("//", "/"));
+                string file = Path.Combine(root, relative);
                 if (File.Exists(file))
                 {
                     byte[] body = File.ReadAllBytes(file);
@@ -156,6 +156,46 @@ namespace ArmaAddonSynchroniser.Tests
     }
 
     /// <summary>
+    /// Mono posts every BackgroundWorker event of the process to one control, made on the first thread that
+    /// ran a form; once that FormHost has ended, the events of later forms never run. This points that control
+    /// at a thread whose message loop lasts as long as the test run.
+    /// </summary>
+    internal static class LastingUiThread
+    {
+        private static Control invoker;
+
+        public static void Ensure()
+        {
+            lock (typeof(LastingUiThread))
+            {
+                if (invoker != null)
+                    return;
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread thread = new Thread(() =>
+                {
+                    invoker = new Control();
+                    invoker.CreateControl();
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+                FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+                if (field != null)
+                    field.SetValue(null, invoker);
+            }
+        }
+
+        /// <summary>Waits until the events posted so far have run.</summary>
+        public static void Flush()
+        {
+            invoker.Invoke(new MethodInvoker(() => { }));
+        }
+    }
+
+    /// <summary>
     /// Runs a form on its own UI thread with a message loop, as Program does, so that the program's
     /// background threads can Invoke onto it.
     /// </summary>
@@ -166,6 +206,7 @@ namespace ArmaAddonSynchroniser.Tests
 
         public FormHost(Func<T> create)
         {
+            LastingUiThread.Ensure();
             ManualResetEvent shown = new ManualResetEvent(false);
             thread = new Thread(() =>
             {

@@ -17,6 +17,11 @@ namespace ArmaAddonSynchroniser.Properties
             {
                 this.LogFile = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\ArmaAddonSync.log";
             }
+            // Mono stores a string setting still at its default as empty; the archive extension must not be.
+            if (this.DownloadExtension == "")
+            {
+                this.DownloadExtension = ".zip";
+            }
         }
     }
 }
