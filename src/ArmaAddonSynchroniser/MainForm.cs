@@ -861,20 +861,31 @@ namespace ArmaAddonSynchroniser
             chlLaunchArma.ItemCheck += new ItemCheckEventHandler(chlLaunchArma_ItemCheck);
         }
 
-        private void btnCheckFiles_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The guards of the check, download and zip buttons: the game is not running and a mod folder is chosen.
+        /// The buttons stay off when it returns true.
+        /// </summary>
+        private bool ModFolderReady(string Folder)
         {
             SwitchButtons(false);
             if (ArmaIsRunning(m_ResourceManager))
             {
                 SwitchButtons(true);
-                return;
+                return false;
             }
-            if (txtAddonURL.Text == "" || txtLocalFolder.Text == "")
+            if (txtAddonURL.Text == "" || Folder == "")
             {
                 SwitchButtons(true);
                 MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
-                return;
+                return false;
             }
+            return true;
+        }
+
+        private void btnCheckFiles_Click(object sender, EventArgs e)
+        {
+            if (!ModFolderReady(txtLocalFolder.Text))
+                return;
             dgvFilesForDownload.DataSource = Synchronise.BuildFileList(txtAddonURL.Text, txtLocalFolder.Text, false, txtAddonUserName.Text, txtAddonPassWord.Text);
             RemoveZipDir(txtLocalFolder.Text + @"\Zips");
             SwitchButtons(true);
@@ -882,18 +893,8 @@ namespace ArmaAddonSynchroniser
 
         private void btnDownloadCheckedFiles_Click(object sender, EventArgs e)
         {
-            SwitchButtons(false);
-            if (ArmaIsRunning(m_ResourceManager))
-            {
-                SwitchButtons(true);
+            if (!ModFolderReady(txtLocalFolder.Text))
                 return;
-            }
-            if (txtAddonURL.Text == "" || txtLocalFolder.Text == "")
-            {
-                SwitchButtons(true);
-                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
-                return;
-            }
             // A folder queued by btnDownloadAllMods arrives with an empty list, which is checked first.
             if (dgvFilesForDownload.Rows.Count == 0)
             {
@@ -982,18 +983,8 @@ namespace ArmaAddonSynchroniser
 
         private void btnZip_Click(object sender, EventArgs e)
         {
-            SwitchButtons(false);
-            if (ArmaIsRunning(m_ResourceManager))
-            {
-                SwitchButtons(true);
+            if (!ModFolderReady(txtDirectory.Text))
                 return;
-            }
-            if (txtAddonURL.Text == "" || txtDirectory.Text == "")
-            {
-                SwitchButtons(true);
-                MessageBox.Show(m_ResourceManager.GetString("msgSelectModfolder"));
-                return;
-            }
             DorvevanCheckFileNames.CheckDirectory(txtDirectory.Text);
             CalcMD5.CalcMD5SumsForDirectoryRepositry(txtDirectory.Text, true, false, txtDirectory.Text + @"\Zips");
             SwitchButtons(true);

@@ -211,5 +211,39 @@ namespace ArmaAddonSynchroniser.Tests
                 Assert.Equal("Do you want to copy these files?", boxes.All);
             }
         }
+
+        [Fact]
+        public void UploadTabZipsMarkedFilesOrWholeFolderWithServerList()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                string local = MakeAddonServer(temp, ".zip");
+                File.Delete(Path.Combine(temp.Path, "repo", "@mod", "c.pbo.zip"));
+                Properties.Settings.Default.ShowUpload = true;
+                string zips = Path.Combine(local, "Zips");
+                using (StaticHttpServer server = new StaticHttpServer(Path.Combine(temp.Path, "repo")))
+                using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
+                {
+                    host.Do(form =>
+                    {
+                        Part<TabControl>(form, "MainTab").SelectedTab = Part<TabPage>(form, "tabUpload");
+                        Part<TextBox>(form, "txtAddonURL").Text = server.Url + "/@mod";
+                        Part<TextBox>(form, "txtDirectory").Text = local;
+                        Part<Button>(form, "btnCheckUploadFiles").PerformClick();
+                        Assert.Equal("a.pbo ok, b.pbo changed, c.pbo new, d.pbo new local", Statuses((DataTable)Part<DataGridView>(form, "dgvFilesForUpload").DataSource));
+                        Part<Button>(form, "btnZipFiles").PerformClick();
+                    });
+                    // Only the marked file that is here is archived; the "new local" one is unmarked first.
+                    Assert.Equal(new[] { "Rem_MD5Sum.xml", "b.pbo.zip" }, Directory.GetFiles(zips).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
+                    Assert.Equal(new[] { "a.pbo", "b.pbo", "d.pbo" }, CalcMD5.GetMD5Sums(Path.Combine(zips, "Rem_MD5Sum.xml")).Items.Select(f => f.Name).OrderBy(n => n));
+                    Assert.Contains("Zips Created.", boxes.All);
+
+                    Directory.Delete(zips, true);
+                    host.Do(form => Part<Button>(form, "btnMd5Zip").PerformClick());
+                    Assert.Equal(new[] { "Rem_MD5Sum.xml", "a.pbo.zip", "b.pbo.zip", "d.pbo.zip" }, Directory.GetFiles(zips).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
+                }
+            }
+        }
     }
 }
