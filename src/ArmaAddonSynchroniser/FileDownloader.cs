@@ -44,7 +44,8 @@ namespace ArmaAddonSynchroniser
         {
             // Callers join a backslash before some file names ("/\Rem_MD5Sum.xml"); a URL path takes slashes.
             Url = Url.Replace("/\\", "/").Replace('\\', '/');
-            string FileName = Uri.UnescapeDataString(new Uri(Url).Segments[new Uri(Url).Segments.Length - 1]);
+            string[] Segments = new Uri(Url).Segments;
+            string FileName = Uri.UnescapeDataString(Segments[Segments.Length - 1]);
             HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(Url);
             Request.Credentials = downloadCredentials;
             using (HttpWebResponse Response = (HttpWebResponse)Request.GetResponse())

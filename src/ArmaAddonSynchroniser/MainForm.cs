@@ -139,9 +139,10 @@ namespace ArmaAddonSynchroniser
             }
             cmbServers.Items.AddRange(myServerList.Servers.ToArray());
             cmbServers.SelectedIndexChanged += new EventHandler(cmbServers_SelectedIndexChanged);
-            if (cmbServers.Items.IndexOf(myServerList.FindServerByName(Settings.Default.DefaultServer)) >= 0)
+            DorvevanServer myDefaultServer = myServerList.FindServerByName(Settings.Default.DefaultServer);
+            if (cmbServers.Items.Contains(myDefaultServer))
             {
-                cmbServers.SelectedItem = myServerList.FindServerByName(Settings.Default.DefaultServer);
+                cmbServers.SelectedItem = myDefaultServer;
             }
 
             // The checksum cache of the game folder is refreshed when it is older than the days to keep.
