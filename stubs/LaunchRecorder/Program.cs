@@ -41,22 +41,22 @@ namespace LaunchRecorder
             string line = Path.GetFileName(exePath) + "\t" + Environment.CurrentDirectory + "\t" + arguments + Environment.NewLine;
             string log = Path.Combine(Path.GetDirectoryName(exePath), LogName);
 
-            // Several copies may be started at the same moment (game, voice client, tracker):
-            // a locked file is tried again for up to about two seconds.
+            // Several copies may be started at the same moment (game, voice client, tracker), and Mono
+            // does not lock a file against other processes: the one that creates launched.txt.lock
+            // writes, the others try again for up to about five seconds.
             for (int attempt = 0; ; attempt++)
             {
                 try
                 {
-                    using (FileStream stream = new FileStream(log, FileMode.Append, FileAccess.Write, FileShare.Read))
+                    using (new FileStream(log + ".lock", FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose))
                     {
-                        byte[] bytes = new UTF8Encoding(false).GetBytes(line);
-                        stream.Write(bytes, 0, bytes.Length);
+                        File.AppendAllText(log, line, new UTF8Encoding(false));
                     }
                     break;
                 }
                 catch (IOException)
                 {
-                    if (attempt >= 100)
+                    if (attempt >= 250)
                     {
                         throw;
                     }

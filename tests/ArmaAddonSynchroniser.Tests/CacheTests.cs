@@ -16,7 +16,6 @@ namespace ArmaAddonSynchroniser.Tests
         /// </summary>
         private static void RunGenerator(string basePath)
         {
-            LastingUiThread.Ensure();
             using (FormHost<CacheGenerator> host = new FormHost<CacheGenerator>(() => new CacheGenerator { BasePath = basePath, AutoRun = true }))
             {
                 Assert.True(SpinWait.SpinUntil(() => host.Form.IsDisposed, 30000), "the cache generator did not finish");

@@ -148,8 +148,10 @@ namespace ArmaAddonSynchroniser.Tests
                         // The user clicks the folder's name: the Synchronize tab opens and checks that folder.
                         host.Do(form =>
                         {
+                            // The only row is already the current one; setting CurrentCell would scroll the grid, which
+                            // under Mono can wait forever for an X event that another UI thread of the test run takes.
                             DataGridView folders = Part<DataGridView>(form, "dgvAddonFolders");
-                            folders.CurrentCell = folders.Rows[0].Cells[2];
+                            Assert.Equal(0, folders.CurrentRow.Index);
                             typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(folders, new object[] { new DataGridViewCellEventArgs(2, 0) });
                         });
                         Assert.Equal("a.pbo.7z ok, b.pbo.7z changed, c.pbo.7z new, d.pbo.7z new local", host.Get(Statuses));

@@ -156,9 +156,10 @@ namespace ArmaAddonSynchroniser.Tests
     }
 
     /// <summary>
-    /// Mono posts every BackgroundWorker event of the process to one control, made on the first thread that
-    /// ran a form; once that FormHost has ended, the events of later forms never run. This points that control
-    /// at a thread whose message loop lasts as long as the test run.
+    /// The one UI thread of the test run, with a message loop that lasts as long as the run. Mono posts every
+    /// BackgroundWorker event of the process to one control, made on the first thread that ran a form, and its
+    /// X11 driver lets two UI threads take each other's X events (a scrolling grid then waits forever): so every
+    /// form of the tests lives on this thread, and that control is this thread's own.
     /// </summary>
     internal static class LastingUiThread
     {
@@ -188,47 +189,57 @@ namespace ArmaAddonSynchroniser.Tests
             }
         }
 
+        /// <summary>Runs action on the UI thread, after the events posted so far, and waits for it.</summary>
+        public static void Run(Action action)
+        {
+            Ensure();
+            invoker.Invoke(new MethodInvoker(action));
+        }
+
+        /// <summary>Starts action on the UI thread and returns at once.</summary>
+        public static void Post(Action action)
+        {
+            Ensure();
+            invoker.BeginInvoke(new MethodInvoker(action));
+        }
+
         /// <summary>Waits until the events posted so far have run.</summary>
         public static void Flush()
         {
-            invoker.Invoke(new MethodInvoker(() => { }));
+            Run(() => { });
         }
     }
 
     /// <summary>
-    /// Runs a form on its own UI thread with a message loop, as Program does, so that the program's
-    /// background threads can Invoke onto it.
+    /// Shows a form on the UI thread, as Program's message loop does, so that the program's background threads
+    /// can Invoke onto it.
     /// </summary>
     public class FormHost<T> : IDisposable where T : Form
     {
         public T Form;
-        private readonly Thread thread;
 
         public FormHost(Func<T> create)
         {
-            LastingUiThread.Ensure();
             ManualResetEvent shown = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            // Posted, not run: a form that shows a dialog while it loads (the -auto start) is shown only after it.
+            LastingUiThread.Post(() =>
             {
                 Form = create();
                 Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
+                Form.Show();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
             Assert.True(shown.WaitOne(30000), "the form did not show");
         }
 
         public void Do(Action<T> action)
         {
-            Form.Invoke(new MethodInvoker(() => action(Form)));
+            LastingUiThread.Run(() => action(Form));
         }
 
         public R Get<R>(Func<T, R> read)
         {
             R result = default(R);
-            Form.Invoke(new MethodInvoker(() => result = read(Form)));
+            LastingUiThread.Run(() => result = read(Form));
             return result;
         }
 
@@ -250,8 +261,11 @@ namespace ArmaAddonSynchroniser.Tests
 
         public void Dispose()
         {
-            try { Form.Invoke(new MethodInvoker(() => Form.Close())); } catch (Exception) { }
-            thread.Join(10000);
+            LastingUiThread.Run(() =>
+            {
+                if (!Form.IsDisposed)
+                    Form.Close();
+            });
         }
     }
 }
