@@ -165,7 +165,7 @@ namespace ArmaAddonSynchroniser.Tests
     {
         private static Control invoker;
 
-        public static void Ensure()
+        private static void Ensure()
         {
             lock (typeof(LastingUiThread))
             {
