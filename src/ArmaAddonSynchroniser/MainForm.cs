@@ -95,7 +95,8 @@ namespace ArmaAddonSynchroniser
                 return;
             }
 
-            // The settings are shown before the handlers that save them are wired, so loading saves nothing.
+            // Showing a setting in a control whose handler the designer wires (txtArmaDir, chkTryLocalCopy, ...) saves the
+            // settings again; the handlers wired below come after, so showing theirs saves nothing.
             txtArmaDir.Text = Settings.Default.GameDir;
             txtArmaEXEPath.Text = Settings.Default.ArmaEXEPath;
             txtTeamSpeakPath.Text = Settings.Default.TeamspeakPath;

@@ -305,6 +305,33 @@ namespace ArmaAddonSynchroniser.Tests
         }
 
         [Fact]
+        public void SettingsTabValuesAreSavedToUserConfigAndReadBackWithDefaultsForTheRest()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
+                {
+                    host.Do(f =>
+                    {
+                        FormHost<MainForm>.Field<TabControl>(f, "MainTab").SelectedTab = FormHost<MainForm>.Field<TabPage>(f, "tabSettings");
+                        FormHost<MainForm>.Field<TextBox>(f, "txtArmaDir").Text = temp.Path;
+                        FormHost<MainForm>.Field<CheckBox>(f, "chkTryLocalCopy").Checked = true;
+                    });
+                }
+                // Reload reads the saved user.config again; the settings still at their defaults were saved as empty
+                // and are read back as the defaults.
+                Properties.Settings.Default.Reload();
+                Assert.Equal(temp.Path, Properties.Settings.Default.GameDir);
+                Assert.True(Properties.Settings.Default.TryLocalCopy);
+                Assert.Equal(".zip", Properties.Settings.Default.DownloadExtension);
+                Assert.Equal(7, Properties.Settings.Default.CacheKeepDays);
+                Assert.False(Properties.Settings.Default.UseCache);
+                Assert.Equal("", boxes.All);
+            }
+        }
+
+        [Fact]
         public void UpdateCheckAnsweredYesDoesNothingMoreWhenNotNetworkDeployed()
         {
             using (TempFolder temp = new TempFolder())

@@ -21,6 +21,25 @@ namespace ArmaAddonSynchroniser.Tests
     {
         public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "aas-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// Mono's settings provider takes its defaults from the entry assembly's .config, and the test host has no
+        /// entry assembly: its one hook for another file points it at the program's own exe.config, so that the
+        /// settings are saved and read back as they are in the program.
+        /// </summary>
+        static TempFolder()
+        {
+            typeof(System.Configuration.LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")
+                .GetField("webConfigurationFileMapType", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, typeof(ProgramConfigurationFileMap));
+        }
+
+        private class ProgramConfigurationFileMap : System.Configuration.ConfigurationFileMap
+        {
+            public ProgramConfigurationFileMap()
+                : base(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ArmaAddonSynchroniser.exe.config"))
+            {
+            }
+        }
+
         public TempFolder()
         {
             Directory.CreateDirectory(Path);
