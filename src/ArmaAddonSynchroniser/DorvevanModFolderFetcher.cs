@@ -138,6 +138,9 @@ namespace ArmaAddonSynchroniser
 			{
 				if(ModsUrl!="")
 				{
+					// A failed fetch leaves no folders or password of the previous server.
+					ModFolders = new ArrayList();
+					ModsPwd = "";
 					FileName = ModsUrl + "/modfolders.txt";
 					if(ModsUrl.Contains(".txt"))
 					{

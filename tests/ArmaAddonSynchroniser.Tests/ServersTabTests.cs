@@ -112,5 +112,37 @@ namespace ArmaAddonSynchroniser.Tests
                 }
             }
         }
+
+        [Fact]
+        public void FailedFetchAfterAGoodOneLeavesNoFoldersOrPasswordOfTheOtherServer()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                temp.Make("repo/modfolders.txt", "@one\r\n:pwd:abc\r\n");
+                string downUrl;
+                using (StaticHttpServer down = new StaticHttpServer(temp.Path))
+                {
+                    downUrl = down.Url;
+                }
+                DorvevanModFolderFetcher fetcher = new DorvevanModFolderFetcher();
+                int raised = 0;
+                fetcher.ModFoldersDownloaded += sender => raised++;
+                using (StaticHttpServer server = new StaticHttpServer(Path.Combine(temp.Path, "repo")))
+                {
+                    fetcher.ModsUrl = server.Url;
+                    fetcher.GetModFolders();
+                }
+                Assert.Equal(new object[] { "@one" }, fetcher.ModFolders.ToArray());
+                Assert.Equal("abc", fetcher.ModsPwd);
+
+                fetcher.ModsUrl = downUrl;
+                fetcher.GetModFolders();
+                Assert.Empty(fetcher.ModFolders);
+                Assert.Equal("", fetcher.ModsPwd);
+                Assert.Equal(2, raised);
+                Assert.Contains("ConnectFailure", boxes.All);
+            }
+        }
     }
 }
