@@ -66,5 +66,41 @@ namespace ArmaAddonSynchroniser.Tests
                 Assert.Equal("", boxes.All);
             }
         }
+
+        [Fact]
+        public void QueryToolFindsAFileOfTwoModFoldersByItsMD5AndNothingOnceTheCacheIsCleared()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                string a = temp.Make("game/@a/Addons/x.pbo", "shared");
+                string b = temp.Make("game/@b/Addons/x.pbo", "shared");
+                temp.Make("game/@b/Addons/y.pbo", "other");
+                RunGenerator(Path.Combine(temp.Path, "game"));
+
+                using (FormHost<CacheQueryTool> host = new FormHost<CacheQueryTool>(() => new CacheQueryTool()))
+                {
+                    Func<CacheQueryTool, string[]> query = f =>
+                    {
+                        FormHost<CacheQueryTool>.Field<Button>(f, "btnQueryCache").PerformClick();
+                        DataTable rows = (DataTable)FormHost<CacheQueryTool>.Field<DataGridView>(f, "dgvAddonsResults").DataSource;
+                        return rows.Rows.Cast<DataRow>().Select(r => (string)r["Path"]).OrderBy(p => p).ToArray();
+                    };
+                    host.Do(f =>
+                    {
+                        FormHost<CacheQueryTool>.Field<TextBox>(f, "txtAddonMD5").Text = CalcMD5.GetMD5ChecksumForFile(a);
+                        Assert.Equal(new[] { a, b }, query(f));
+                        Assert.Equal("2 results", FormHost<CacheQueryTool>.Field<Label>(f, "lblQueryResults").Text);
+
+                        FormHost<CacheQueryTool>.Field<TabControl>(f, "tabMain").SelectedTab = FormHost<CacheQueryTool>.Field<TabPage>(f, "tabMaintenance");
+                        FormHost<CacheQueryTool>.Field<Button>(f, "btnClearEntireCache").PerformClick();
+                        FormHost<CacheQueryTool>.Field<TabControl>(f, "tabMain").SelectedTab = FormHost<CacheQueryTool>.Field<TabPage>(f, "tabQuery");
+                        FormHost<CacheQueryTool>.Field<TextBox>(f, "txtAddonMD5").Text = "";
+                        Assert.Empty(query(f));
+                    });
+                }
+                Assert.Equal("", boxes.All);
+            }
+        }
     }
 }
