@@ -212,7 +212,7 @@ namespace ArmaAddonSynchroniser
 
         /// <summary>
         /// Asks once before copying all queued files; nothing happens when no match was found or in
-        /// SilentMode.
+        /// SilentMode. On No, FoundMD5List is emptied, so that the files are downloaded instead.
         /// </summary>
         public void PrintResult()
         {
@@ -235,6 +235,8 @@ namespace ArmaAddonSynchroniser
                         }
                     }
                 }
+                else
+                    FoundMD5List.Clear();
             }
         }
     }

@@ -912,7 +912,7 @@ namespace ArmaAddonSynchroniser
                 mySearcher.SilentMode = ModsToDownload.Count > 0;
                 mySearcher.CompareAndCopy();
                 mySearcher.PrintResult();
-                // Files found under the game folder are not downloaded again.
+                // Files copied from the game folder are not downloaded again.
                 foreach (DataRow myRow in DT.Rows)
                 {
                     if (mySearcher.FoundMD5List.Contains(myRow["MD5"].ToString()))

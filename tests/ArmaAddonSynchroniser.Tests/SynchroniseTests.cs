@@ -191,17 +191,21 @@ namespace ArmaAddonSynchroniser.Tests
                 Assert.Contains("This is a default Arma folder", boxes.All);
             }
         }
-            [Fact]
-        public void TryLocalCopyTakesMatchingGameFileInsteadOfDownloading()
+        [Theory]
+        [InlineData(DialogResult.Yes)]
+        [InlineData(DialogResult.No)]
+        public void TryLocalCopyTakesMatchingGameFileOrOnNoDownloadsIt(DialogResult answer)
         {
             using (TempFolder temp = new TempFolder())
-            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(DialogResult.Yes))
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(answer))
             {
                 string local = MakeAddonServer(temp, ".zip");
                 File.Delete(Path.Combine(local, "d.pbo"));
-                // The new file is in another mod folder of the game, and the server has lost its archive.
+                // The new file is in another mod folder of the game; for Yes the server has lost its archive, so it
+                // can only be copied.
                 temp.Make("game/@other/c.pbo", "server c");
-                File.Delete(Path.Combine(temp.Path, "repo", "@mod", "c.pbo.zip"));
+                if (answer == DialogResult.Yes)
+                    File.Delete(Path.Combine(temp.Path, "repo", "@mod", "c.pbo.zip"));
                 Properties.Settings.Default.TryLocalCopy = true;
                 using (StaticHttpServer server = new StaticHttpServer(Path.Combine(temp.Path, "repo")))
                 using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
