@@ -284,10 +284,10 @@ namespace ArmaAddonSynchroniser
             foreach (DataRow myRow in myDT.Rows)
             {
 
-                // Column 0 is the Download flag and column 2 is the Status text. A boolean prints
+                // Column 0 is the Download flag and column 4 is the Status text. A boolean prints
                 // as "True", hence the lower-casing. Rows marked "new local" are unmarked and
                 // never zipped.
-                if (myRow[0].ToString().ToLower() == "true" && myRow[2].ToString() == "new local")
+                if (myRow[0].ToString().ToLower() == "true" && myRow[4].ToString() == "new local")
                 {
                     myRow[0] = false;
                 }

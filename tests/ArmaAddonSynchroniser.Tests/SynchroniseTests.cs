@@ -237,10 +237,13 @@ namespace ArmaAddonSynchroniser.Tests
                         Part<TextBox>(form, "txtAddonURL").Text = server.Url + "/@mod";
                         Part<TextBox>(form, "txtDirectory").Text = local;
                         Part<Button>(form, "btnCheckUploadFiles").PerformClick();
-                        Assert.Equal("a.pbo ok, b.pbo changed, c.pbo new, d.pbo new local", Statuses((DataTable)Part<DataGridView>(form, "dgvFilesForUpload").DataSource));
+                        DataTable files = (DataTable)Part<DataGridView>(form, "dgvFilesForUpload").DataSource;
+                        Assert.Equal("a.pbo ok, b.pbo changed, c.pbo new, d.pbo new local", Statuses(files));
+                        // The user ticks the "new local" file too.
+                        files.Rows.Cast<DataRow>().Single(r => (string)r["FileName"] == "d.pbo")["Download"] = true;
                         Part<Button>(form, "btnZipFiles").PerformClick();
                     });
-                    // Only the marked file that is here is archived; the "new local" one is unmarked first.
+                    // Only the marked "changed" file is archived; the marked "new local" one is unmarked first.
                     Assert.Equal(new[] { "Rem_MD5Sum.xml", "b.pbo.zip" }, Directory.GetFiles(zips).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
                     Assert.Equal(new[] { "a.pbo", "b.pbo", "d.pbo" }, CalcMD5.GetMD5Sums(Path.Combine(zips, "Rem_MD5Sum.xml")).Items.Select(f => f.Name).OrderBy(n => n));
                     Assert.Contains("Zips Created.", boxes.All);
