@@ -45,9 +45,8 @@ namespace ArmaAddonSynchroniser
                     // Dropping the milliseconds makes times compare to the whole second, so
                     // 12:00:05.730 becomes 12:00:05.000.
                     D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
-                    // The division is integer division before the conversion, so 1536 bytes gives
-                    // 1, not 1.5, and anything under 1024 bytes gives 0.
-                    D.Add(Convert.ToSingle(file.Length / 1024));
+                    // A float division, so 1536 bytes gives 1.5 and 512 bytes 0.5.
+                    D.Add(Convert.ToSingle(file.Length / 1024f));
                     FileList.Add(D);
 
                     Count++;
@@ -65,23 +64,9 @@ namespace ArmaAddonSynchroniser
                     if (dir.ToLower().Contains(".svn")) continue;
                     if (dir.ToLower().Contains(Path.DirectorySeparatorChar + "zip")) continue;
 
-                    DirectoryInfo d1 = new DirectoryInfo(dir);
-                    FileInfo[] Files2 = d1.GetFiles(searchstring);
-
-                    foreach (FileInfo file in Files2)
-                    {
-                        ArrayList D = new ArrayList();
-                        D.Add(file.FullName);
-                        D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
-                        D.Add(Convert.ToSingle(file.Length / 1024));
-                        FileList.Add(D);
-
-                        Count++;
-                        bgWorker.ReportProgress(Count);
-                    }
-                    
-                    // Any exception below ends the walk of this folder and its remaining
-                    // subfolders, keeping what was listed so far.
+                    // The recursive call lists the subfolder's own files, each once. Any exception
+                    // below ends the walk of this folder and its remaining subfolders, keeping what
+                    // was listed so far; it is logged.
                     SearchInDir(dir, searchstring);  // dir (not SDir) contains last found subdir, added with Sdir
                 }
 
@@ -89,6 +74,7 @@ namespace ArmaAddonSynchroniser
             catch (Exception ex)
             {
                 string msg = ex.Message.ToString();
+                DorvevanErrorClass.LogError(msg, Properties.Settings.Default.LogFile);
             }
 
         }

@@ -130,7 +130,8 @@ namespace ArmaAddonSynchroniser
 				// IsRunning is set first so that this call disables the controls for the whole
 				// run.
 				SwitchButtons(!IsRunning);
-				this.txtSearchPath.Text = BasePath;
+				// The folder in the box is scanned: BasePath as the form loaded it, or one the user typed.
+				BasePath = this.txtSearchPath.Text;
 				// FoldersToDo acts as a queue. Its head becomes BasePath and is removed, so each
 				// folder is scanned once. When the queue is empty, the current BasePath is scanned
 				// again.
@@ -160,6 +161,7 @@ namespace ArmaAddonSynchroniser
 			// This must run after CurrentUICulture is set, because GetString looks up each
 			// control's name as a resource key in that culture.
 			WalkControlsRecursive(this);
+			this.txtSearchPath.Text = BasePath;
 
 			// Worker Thread setup.
 			bgWorkerFindFiles.WorkerReportsProgress = true;
@@ -251,8 +253,8 @@ namespace ArmaAddonSynchroniser
 			TimeSpan TimeRan = Stop - Start;
 			lblProgress4.Text = "This operation took " + TimeRan.ToString();
 
-			// Write refresh time to config
-			if (AutoRun)
+			// Write refresh time to config, once the last queued folder is done
+			if (AutoRun && (FoldersToDo == null || FoldersToDo.Count == 0))
 			{
 				this.Close();
 				Properties.Settings.Default.CacheLastRefresh = DateTime.Now;

@@ -18,7 +18,10 @@ namespace ArmaAddonSynchroniser
         {
             // Decoding comes first so sequences such as "%20" become the real character, which the
             // replacements below then turn into "_"; e.g. "my%20mod.pbo" becomes "my_mod.pbo".
+            // Decoded path separators become "_" too, so the cleaned name stays in its folder.
             FileName = HttpUtility.UrlDecode(FileName);
+            FileName = FileName.Replace("/", "_");
+            FileName = FileName.Replace("\\", "_");
             FileName = FileName.Replace(" ", "_");
             FileName = FileName.Replace("$", "_");
             FileName = FileName.Replace("+", "_");

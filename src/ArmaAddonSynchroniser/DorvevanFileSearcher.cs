@@ -185,7 +185,11 @@ namespace ArmaAddonSynchroniser
                         {
                             result += "No need to download: "+ sTarget+"\n";
                             if (SilentMode)
-                                File.Copy(fi.Name, sTarget, true);
+                            {
+                                // As in PrintResult, a file is not copied onto itself.
+                                if (fi.Name.ToLower() != sTarget.ToLower())
+                                    File.Copy(fi.Name, sTarget, true);
+                            }
                             else
                                 FilesToCopy.Add(new string[] { fi.Name, sTarget });
                             FoundMD5List.Add(fi.MD5);

@@ -16,12 +16,13 @@ namespace ArmaAddonSynchroniser
             {
                 //Set Path
                 string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\ServerList.dat";
-                // FileMode.Create overwrites any earlier list.
-                Stream Stream = File.Open(Path, FileMode.Create);
-
-                BinaryFormatter BF = new BinaryFormatter();
-                BF.Serialize(Stream, Servers); //Do seralization (Save to file)
-                Stream.Close(); //Close file
+                // FileMode.Create overwrites any earlier list; the using block closes the file on an error too.
+                using (Stream Stream = File.Open(Path, FileMode.Create))
+                {
+                    BinaryFormatter BF = new BinaryFormatter();
+                    BF.Serialize(Stream, Servers); //Do seralization (Save to file)
+                    Stream.Close(); //Close file
+                }
             }
             catch (Exception StackTrace) //If error
             {
@@ -38,13 +39,14 @@ namespace ArmaAddonSynchroniser
                 //Set Path
                 string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\ServerList.dat";
                 // Throws when the file does not exist yet, which lands in the catch below.
-                Stream Stream = File.Open(Path, FileMode.Open);
-
-                BinaryFormatter BF = new BinaryFormatter();
-                // The file must hold a DorvevanServerList written by SerializeNow, else the cast
-                // or deserialise throws.
-                Servers = (DorvevanServerList)BF.Deserialize(Stream); //Do de-seralization (Load to memory from file)
-                Stream.Close(); //Close file
+                using (Stream Stream = File.Open(Path, FileMode.Open))
+                {
+                    BinaryFormatter BF = new BinaryFormatter();
+                    // The file must hold a DorvevanServerList written by SerializeNow, else the cast
+                    // or deserialise throws; the using block closes the file then too.
+                    Servers = (DorvevanServerList)BF.Deserialize(Stream); //Do de-seralization (Load to memory from file)
+                    Stream.Close(); //Close file
+                }
 
                 return Servers;
             }

@@ -33,7 +33,7 @@ namespace ArmaAddonSynchroniser
             int LastPercent = -1;
             bool Quick = Properties.Settings.Default.UseQuickAutoRefreshCache;
             dbAddons dbAdd = new dbAddons();
-            // AddonsListWorker can list a file twice; it is read and stored once.
+            // Each path is read and stored once.
             HashSet<string> Handled = new HashSet<string>();
 
             for (int i = 0; i < Total; i++)

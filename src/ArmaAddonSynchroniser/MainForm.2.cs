@@ -67,6 +67,14 @@ namespace ArmaAddonSynchroniser
 			if (!File.Exists(Settings.Default.ArmaEXEPath))
 			{
 				MessageBox.Show(this.m_ResourceManager.GetString("msgArmaExeNotSet"));
+				// Auto-join and monitoring are switched off here too, so the next poll does not
+				// show this again.
+				this.chkLAuto.Checked = false;
+				this.chkLAutoIfRoom.Checked = false;
+				if (this.TimerRunning)
+				{
+					this.StartOrStopTimer();
+				}
 				this.MainTab.SuspendLayout();
 				// The settings tab index moves by one when the upload tab is shown: 4 with the
 				// upload tab, 3 without it.
@@ -403,16 +411,18 @@ namespace ArmaAddonSynchroniser
 		}
 
 		/// <summary>
-		/// Runs on a worker thread yet reads the text boxes directly. An empty or non-numeric port,
-		/// or a value over 32767, throws in Convert.ToInt16 and is only logged.
+		/// Runs on a worker thread and reads the text boxes on the UI thread. An empty or
+		/// non-numeric port throws in Convert.ToInt32 and is only logged.
 		/// </summary>
 		private void StartGameQuery()
 		{
 			try
 			{
 				QueryArmaServer queryArmaServer = new QueryArmaServer();
-				queryArmaServer.IP = this.txtGameServerIP.Text;
-				queryArmaServer.port = Convert.ToInt16(this.txtGameServerPort.Text);
+				string ip = "", port = "";
+				this.Invoke(new MethodInvoker(delegate { ip = this.txtGameServerIP.Text; port = this.txtGameServerPort.Text; }));
+				queryArmaServer.IP = ip;
+				queryArmaServer.port = Convert.ToInt32(port);
 				queryArmaServer.MyQueryFinishedEvent += this.myQuery_MyQueryFinishedEvent;
 				queryArmaServer.Perform();
 				queryArmaServer.MyQueryFinishedEvent -= this.myQuery_MyQueryFinishedEvent;
@@ -531,9 +541,9 @@ namespace ArmaAddonSynchroniser
 
 		private void txtGameServerPort_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// Filters digits only, which also blocks Backspace. Pasted text is not filtered, so
-			// the port can still be non-numeric.
-			if (!char.IsDigit(e.KeyChar))
+			// Lets digits and Backspace through. Pasted text is not filtered, so the port can
+			// still be non-numeric.
+			if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
 			{
 				e.Handled = true;
 			}
@@ -541,7 +551,7 @@ namespace ArmaAddonSynchroniser
 
 		private void txtLaunchMaxMem_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (!char.IsDigit(e.KeyChar))
+			if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
 			{
 				e.Handled = true;
 			}

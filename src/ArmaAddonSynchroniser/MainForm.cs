@@ -428,7 +428,8 @@ namespace ArmaAddonSynchroniser
                 MainTab.SelectTab(0);
             }
             mySelectedServer = myServerList.FindServerByName(ServerName);
-            // The handler is added on every selection and removed in AfterModFolderDownload.
+            // The handler is added on every selection and removed in AfterModFolderDownload, or in
+            // UnlockServer when there was nothing to fetch.
             // Removing with a new delegate works because delegates compare equal by target and
             // method.
             myModFoldersFetcher.ModFoldersDownloaded += new DownloadListCompleteHandler(mySelectedServer_ModFoldersDownloaded);
@@ -467,6 +468,8 @@ namespace ArmaAddonSynchroniser
             // The folder list is fetched on a background thread. Buttons stay disabled until
             // AfterModFolderDownload or UnlockServer runs on the UI thread.
             m = new Thread(StartModFolderDownload);
+            // A fetch still running does not keep the program alive once the window is closed.
+            m.IsBackground = true;
             m.Start();
 
             CheckMods(false);
@@ -619,6 +622,7 @@ namespace ArmaAddonSynchroniser
         private void UnlockServer()
         {
             SwitchButtons(true);
+            myModFoldersFetcher.ModFoldersDownloaded -= new DownloadListCompleteHandler(mySelectedServer_ModFoldersDownloaded);
         }
 
 
@@ -637,11 +641,11 @@ namespace ArmaAddonSynchroniser
             if (txtServerName.Text == "")
                 return;
 
-            // Convert.ToInt16 throws on empty or non-numeric text and on values above 32767. The
-            // caller catches this and logs it, and nothing is saved.
+            // Convert.ToInt32 throws on empty or non-numeric text. The caller catches this and logs
+            // it, and nothing is saved.
             myServerList.AddServer(txtServerName.Text, txtServerURL.Text, txtGameServerIP.Text,
-            Convert.ToInt16(txtGameServerPort.Text), txtGamePwd.Text, mySelectedServer.GameModFolders, txtTSIP.Text,
-            Convert.ToInt16(txtTSPort.Text), txtTSNick.Text, txtTSLogin.Text, txtTSPwd.Text,
+            Convert.ToInt32(txtGameServerPort.Text), txtGamePwd.Text, mySelectedServer.GameModFolders, txtTSIP.Text,
+            Convert.ToInt32(txtTSPort.Text), txtTSNick.Text, txtTSLogin.Text, txtTSPwd.Text,
             chkTSAnonimous.Checked, txtModPwd.Text, txtModSequence.Text, txtAddonUserName.Text, txtAddonPassWord.Text,
                 txtTSChannel.Text, txtTSChannelPwd.Text);
 
@@ -806,11 +810,10 @@ namespace ArmaAddonSynchroniser
                     int Count = 0;
                     foreach (string FN in chlLaunchArma.Items)
                     {
-                        // This is a substring test, not equality: a local folder whose name
-                        // appears anywhere in a server folder name gets checked. For example, a
-                        // local "@ace" matches a server "@acex".
-                        int result = S_Folders.IndexOf(FN);
-                        if (result >= 0)
+                        // The local folder must be the server folder's first part: a local "@ace"
+                        // matches a server "@ace" or "@ace/addons", not "@acex".
+                        int result = (S_Folders + "/").IndexOf(FN + "/");
+                        if (result == 0)
                         {
                             tempList.Add(Count);
                             // Each matched name is added once with a trailing ";", for example

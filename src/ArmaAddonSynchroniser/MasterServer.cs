@@ -124,24 +124,30 @@ namespace ArmaAddonSynchroniser
 				//Receive till no more data
 				//Since we need to know the last IP recieved we need to PARSE the data
 				EndPoint receiveEndpoint= new IPEndPoint(0,0);
+				int received = 0;
 				try
 				{
-					// A timeout or socket error is caught here, and the old buffer contents are
-					// parsed again.
-					sock.ReceiveFrom(receiveBuffer, ref receiveEndpoint);
+					received = sock.ReceiveFrom(receiveBuffer, ref receiveEndpoint);
 					gotData=true;
 				}
 				catch
 				{
 					gotData=false;
 				}
+				// A timeout or socket error ends the list with what was read so far, instead of
+				// parsing the old buffer again and resending the same request.
+				if (gotData == false)
+				{
+					break;
+				}
 
 				//server IP list starts at index 6 of receiveBuffer
                 prevIndex = receiveBuffer.Length;
 
-                // The first six bytes of each reply are skipped; addresses begin at index 6.
+                // The first six bytes of each reply are skipped; addresses begin at index 6. Only
+                // the bytes of this reply are read, not those left from a longer earlier one.
                 currIndex = 6;
-                while (currIndex < receiveBuffer.Length && ip != "0.0.0.0" && rowCount < 230)
+                while (currIndex + 6 <= received && ip != "0.0.0.0" && rowCount < 230)
                 {
 				
 					Array.Copy(receiveBuffer, currIndex, ipByteBuffer, 0 /*destination index*/ , 4 /*length*/ );

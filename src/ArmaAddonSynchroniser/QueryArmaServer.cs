@@ -49,9 +49,9 @@ namespace ArmaAddonSynchroniser
                 MessageBox.Show("Server unreachable");
                 return;
             }
-            // ServerText is appended to, never reset here, so repeated calls on one instance
-            // accumulate text.
-            ServerText = ServerText + "HostName: " + Server.Parameters["hostname"].ToString() + "\r\n";
+            // ServerText starts again on every call, so a repeated call on one instance shows one
+            // summary.
+            ServerText = "HostName: " + Server.Parameters["hostname"].ToString() + "\r\n";
             ServerText = ServerText + "Arma Version: " + Server.Parameters["gamever"].ToString() + "\r\n";
             
             // The server reports flags as the string "1"; any other value counts as off.
@@ -70,8 +70,8 @@ namespace ArmaAddonSynchroniser
             ServerText = ServerText + "Island: " + Server.Parameters["mapname"].ToString() + "\r\n";
             ServerText = ServerText + Server.NumPlayers.ToString() + "/" + Server.Parameters["maxplayers"].ToString() + " players" + "\r\n";
 
-            // Clear removes rows only; the columns are added after it.
-            PlayerList.Clear();
+            // A new table on every call, so the columns below are added to an empty one.
+            PlayerList = new DataTable();
             PlayerList.Columns.Add("Player", System.Type.GetType("System.String"));
             PlayerList.Columns.Add("kills", System.Type.GetType("System.String"));
             PlayerList.Columns.Add("deaths", System.Type.GetType("System.String"));

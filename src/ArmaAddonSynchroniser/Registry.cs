@@ -37,6 +37,13 @@ namespace ArmaAddonSynchroniser
                 DorvevanErrorClass.Print(e, Properties.Settings.Default.LogFile);
                 return null;
             }
+            finally
+            {
+                // Both keys are closed once the value is read.
+                if (sk1 != null)
+                    sk1.Close();
+                rk.Close();
+            }
         }
 
 #pragma warning disable CS1591
@@ -69,6 +76,12 @@ namespace ArmaAddonSynchroniser
                 DorvevanErrorClass.Print(e, Properties.Settings.Default.LogFile);
                 // The value name is upper-cased before lookup.
                 return null;
+            }
+            finally
+            {
+                if (sk1 != null)
+                    sk1.Close();
+                rk.Close();
             }
         }
     }

@@ -193,7 +193,13 @@ namespace ArmaAddonSynchroniser
             }
             catch (Exception ex)
             {
-                DorvevanErrorClass.LogError(ex.Message, Properties.Settings.Default.LogFile);
+                // Shown, not only logged: an empty table would read as "every file passed".
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
+            }
+            finally
+            {
+                // Releases the process handle once the tool's output is read.
+                P1.Close();
             }
         }
 
@@ -232,6 +238,10 @@ namespace ArmaAddonSynchroniser
                 DorvevanErrorClass.LogError(ex.Message, Properties.Settings.Default.LogFile);
                 return "error";
             }
+            finally
+            {
+                P1.Close();
+            }
         }
 
         /// <summary>
@@ -266,25 +276,30 @@ namespace ArmaAddonSynchroniser
                 DorvevanErrorClass.LogError(ex.Message, Properties.Settings.Default.LogFile);
                 return "error";
             }
+            finally
+            {
+                P1.Close();
+            }
         }
 
         /// <summary>
-        /// Shows a message if input and output directories match or the input is missing; it
-        /// returns nothing, so callers continue either way.
+        /// Shows a message if input and output directories match or the input is missing, and
+        /// then returns false; the build stops on false, before it deletes the output folder.
         /// </summary>
-        public void PerformChecks()
+        public bool PerformChecks()
         {
             if (InputDir.Trim() == OutputDir.Trim())
             {
                 MessageBox.Show("Outputdirectory should not be the same as inputdirectory!");
-                return;
+                return false;
             }
 
             if (!Directory.Exists(InputDir))
             {
                 MessageBox.Show("Inputdirectory does not exist!");
-                return;
+                return false;
             }
+            return true;
         }
     }
     /// <summary>
@@ -308,7 +323,8 @@ namespace ArmaAddonSynchroniser
             try
             {
                 //check if we can run.
-                builder.PerformChecks();
+                if (!builder.PerformChecks())
+                    return;
                 // The output folder is deleted completely before building; without AutoRun the
                 // user must confirm, and declining stops the build.
                 if (Directory.Exists(builder.OutputDir))

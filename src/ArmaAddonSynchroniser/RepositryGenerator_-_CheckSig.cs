@@ -73,7 +73,7 @@ namespace ArmaAddonSynchroniser
                     }
 
                 }
-                if (ReturnString == "error")
+                if (ReturnString.Trim() == "error")
                 { return; }
 
                 if (ReturnString.Trim() != "")

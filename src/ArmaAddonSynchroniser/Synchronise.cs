@@ -40,13 +40,14 @@ namespace ArmaAddonSynchroniser
                 Directory.CreateDirectory(DestinationDir);
             }
 
+            // GetFile saves into DestinationDir\Zips, where CalcMD5SumsForDirectory writes the local list too.
             GetFile(SourceURL, DestinationDir, "\\Rem_MD5Sum.xml", UserName, PassWord);
             
-            Files FileList = CalcMD5.GetMD5Sums(DestinationDir + "\\Rem_MD5Sum.xml");
+            Files FileList = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\Rem_MD5Sum.xml");
 
             CalcMD5.CalcMD5SumsForDirectory(DestinationDir, false, false);
 
-            Files D_FileList = CalcMD5.GetMD5Sums(DestinationDir + "\\MD5Sum.xml");
+            Files D_FileList = CalcMD5.GetMD5Sums(DestinationDir + "\\Zips\\MD5Sum.xml");
             if (D_FileList.Items == null)
             {
                 MessageBox.Show("Unable to load local xml");
@@ -71,15 +72,15 @@ namespace ArmaAddonSynchroniser
                             continue;
                         }
                         GetFile(SourceURL, Directory.GetCurrentDirectory(), file.Name + Properties.Settings.Default.DownloadExtension, UserName, PassWord);
-                        if (File.Exists(file.Name + Properties.Settings.Default.DownloadExtension))
+                        if (File.Exists(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension))
                         {                            
                             if (Properties.Settings.Default.DownloadExtension == ".7z")
                             {
-                                SevenZipIt.UnZip(file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir);
+                                SevenZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir + "\\" + file.Name);
                             }
                             else
                             {
-                                ZipIt.UnZip(file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
+                                ZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
                             }
                         }
                         else
@@ -92,22 +93,23 @@ namespace ArmaAddonSynchroniser
             }
             foreach (FilesFile file in FileList.Items)
             {
-                if (!CheckLocalFile(file, D_FileList))
+                // New are the server's files that the folder lacks; changed ones were fetched above.
+                if (!CheckFileInRemote(file, D_FileList))
                 {
                     if (!StaysInFolder(Directory.GetCurrentDirectory() + "\\Zips", file.Name + Properties.Settings.Default.DownloadExtension))
                     {
                         continue;
                     }
                     GetFile(SourceURL, Directory.GetCurrentDirectory(), file.Name + Properties.Settings.Default.DownloadExtension, UserName, PassWord);
-                    if (File.Exists(file.Name + Properties.Settings.Default.DownloadExtension))
+                    if (File.Exists(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension))
                     {
                         if (Properties.Settings.Default.DownloadExtension == ".7z")
                         {
-                            SevenZipIt.UnZip(file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir);
+                            SevenZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir + "\\" + file.Name);
                         }
                         else
                         {
-                            ZipIt.UnZip(file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
+                            ZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
                         }
                     }
                     else
@@ -119,8 +121,8 @@ namespace ArmaAddonSynchroniser
             }
             Total = (Changed + New);
             MessageBox.Show("Synchronisation complete! \r\nChanged files: " + Total + "\r\nUpdated files: " + Changed + "\r\nNew files: " + New);
-            File.Delete(DestinationDir + "\\Rem_MD5Sum.xml");
-            File.Delete(DestinationDir + "\\MD5Sum.xml");
+            File.Delete(DestinationDir + "\\Zips\\Rem_MD5Sum.xml");
+            File.Delete(DestinationDir + "\\Zips\\MD5Sum.xml");
         }
         #endregion
 
@@ -283,7 +285,8 @@ namespace ArmaAddonSynchroniser
         {
             try
             {
-                string Base = Path.GetFullPath(BaseDir).TrimEnd('\\') + "\\";
+                // Joined as below, so the separator is the one GetFullPath gives on every system.
+                string Base = Path.GetFullPath(BaseDir + "\\");
                 string Full = Path.GetFullPath(BaseDir + "\\" + RelativeName);
                 return Full.StartsWith(Base, StringComparison.OrdinalIgnoreCase);
             }

@@ -20,33 +20,34 @@ namespace ArmaAddonSynchroniser
         /// </summary>
         public static void Zip(string SrcFile, string DstFile, int BufferSize)
         {
-            FileStream fs = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
-            FileStream ofs = new FileStream(DstFile, FileMode.Create, FileAccess.Write);
-            
-            ZipOutputStream zipOfs = new ZipOutputStream(ofs);
-
-            byte[] buff = new byte[BufferSize];
-            // The entry holds only the file name, so unzipping places it straight in the
-            // destination folder.
-            ZipEntry ZipEnt = new ZipEntry(Path.GetFileName(SrcFile));
-
-            zipOfs.SetLevel(9);
-            zipOfs.PutNextEntry(ZipEnt);
-
-            int nRead;
-            // The final pass writes zero bytes when Read returns 0, which ends the loop without
-            // harm.
-            do
+            // The using blocks close the streams on an error too, inner first.
+            using (FileStream fs = new FileStream(SrcFile, FileMode.Open, FileAccess.Read))
+            using (FileStream ofs = new FileStream(DstFile, FileMode.Create, FileAccess.Write))
+            using (ZipOutputStream zipOfs = new ZipOutputStream(ofs))
             {
-                nRead = fs.Read(buff, 0, buff.Length);
-                zipOfs.Write(buff, 0, nRead);
-            } while (nRead > 0);
+                byte[] buff = new byte[BufferSize];
+                // The entry holds only the file name, so unzipping places it straight in the
+                // destination folder.
+                ZipEntry ZipEnt = new ZipEntry(Path.GetFileName(SrcFile));
 
-            // Closing the zip stream first writes the central directory; closing ofs before that
-            // would leave an unreadable archive.
-            zipOfs.Close();
-            ofs.Close();
-            fs.Close();
+                zipOfs.SetLevel(9);
+                zipOfs.PutNextEntry(ZipEnt);
+
+                int nRead;
+                // The final pass writes zero bytes when Read returns 0, which ends the loop without
+                // harm.
+                do
+                {
+                    nRead = fs.Read(buff, 0, buff.Length);
+                    zipOfs.Write(buff, 0, nRead);
+                } while (nRead > 0);
+
+                // Closing the zip stream first writes the central directory; closing ofs before that
+                // would leave an unreadable archive.
+                zipOfs.Close();
+                ofs.Close();
+                fs.Close();
+            }
         }
 
         /// <summary>
@@ -56,37 +57,40 @@ namespace ArmaAddonSynchroniser
         public static void UnZip(string SrcFile, string DstFile,int BufferSize)
         {
 
-            FileStream fs = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
-            ZipInputStream zipIfs = new ZipInputStream(fs);
-
-            ZipEntry theEntry = zipIfs.GetNextEntry();
-
-            // The trailing separator makes "C:\out" fail to match "C:\outside", so the prefix test
-            // really is a containment check.
-            string baseDir = Path.GetFullPath(DstFile + "\\");
-            string outPath = Path.GetFullPath(DstFile + "\\" + theEntry.Name);
-            // Rejects entries whose name, such as "..\x", resolves outside the destination folder.
-            if (!outPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+            // The using blocks close the streams on an error too.
+            using (FileStream fs = new FileStream(SrcFile, FileMode.Open, FileAccess.Read))
+            using (ZipInputStream zipIfs = new ZipInputStream(fs))
             {
-                zipIfs.Close();
-                fs.Close();
-                throw new ZipException("Entry '" + theEntry.Name + "' is outside the destination folder.");
+                ZipEntry theEntry = zipIfs.GetNextEntry();
+
+                // The trailing separator makes "C:\out" fail to match "C:\outside", so the prefix test
+                // really is a containment check.
+                string baseDir = Path.GetFullPath(DstFile + "\\");
+                string outPath = Path.GetFullPath(DstFile + "\\" + theEntry.Name);
+                // Rejects entries whose name, such as "..\x", resolves outside the destination folder.
+                if (!outPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+                {
+                    zipIfs.Close();
+                    fs.Close();
+                    throw new ZipException("Entry '" + theEntry.Name + "' is outside the destination folder.");
+                }
+
+                using (FileStream ofs = new FileStream(outPath, FileMode.Create, FileAccess.Write))
+                {
+                    int nRead;
+                    byte[] buff = new byte[BufferSize];
+
+                    do
+                    {
+                        nRead = zipIfs.Read(buff, 0, buff.Length);
+                        ofs.Write(buff, 0, nRead);
+                    } while (nRead > 0);
+
+                    zipIfs.Close();
+                    ofs.Close();
+                    fs.Close();
+                }
             }
-
-            FileStream ofs = new FileStream(outPath, FileMode.Create, FileAccess.Write);
-
-            int nRead;
-            byte[] buff = new byte[BufferSize];
-
-            do
-            {
-                nRead = zipIfs.Read(buff, 0, buff.Length);
-                ofs.Write(buff, 0, nRead);
-            } while (nRead > 0);
-
-            zipIfs.Close();
-            ofs.Close();
-            fs.Close();
         }
 
         /// <summary>
@@ -104,38 +108,44 @@ namespace ArmaAddonSynchroniser
             int TrimLength = (Directory.GetParent(Path)).ToString().Length;
             TrimLength += 1;
 
-            ZipOutputStream zipOutStream = new ZipOutputStream(System.IO.File.Create(Folder2rar)); //创建Zip文件
-
-            ZipEntry Ent;
-            string tmpEntry;
-            FileStream tmpFile;
-            byte[] buffer;
-
-            // Empty means no encryption; a null password is not equal to String.Empty and is
-            // passed through to the stream.
-            if (!(password == String.Empty))
+            // The using blocks close the zip and the current file on an error too.
+            using (ZipOutputStream zipOutStream = new ZipOutputStream(System.IO.File.Create(Folder2rar))) //创建Zip文件
             {
-                zipOutStream.Password = password;
-            }
-            zipOutStream.SetLevel(9);
-            foreach (string File in FileList)
-            {
-                Ent = new ZipEntry(File.Remove(0, TrimLength));
-                zipOutStream.PutNextEntry(Ent);
-                // A trailing "/" marks an empty folder from GenerateFileList; it gets an entry but
-                // no data.
-                if (!File.EndsWith("/"))
+                ZipEntry Ent;
+                string tmpEntry;
+                byte[] buffer;
+
+                // Empty means no encryption; a null password is not equal to String.Empty and is
+                // passed through to the stream.
+                if (!(password == String.Empty))
                 {
-                    tmpFile = System.IO.File.OpenRead(File);
-                    buffer = new byte[tmpFile.Length];
-                    tmpFile.Read(buffer, 0, buffer.Length);
-                    zipOutStream.Write(buffer, 0, buffer.Length);
-                    Console.Write(".");
-                    tmpFile.Close();
+                    zipOutStream.Password = password;
                 }
+                zipOutStream.SetLevel(9);
+                foreach (string File in FileList)
+                {
+                    Ent = new ZipEntry(File.Remove(0, TrimLength));
+                    zipOutStream.PutNextEntry(Ent);
+                    // A trailing "/" marks an empty folder from GenerateFileList; it gets an entry but
+                    // no data.
+                    if (!File.EndsWith("/"))
+                    {
+                        using (FileStream tmpFile = System.IO.File.OpenRead(File))
+                        {
+                            // Copied in pieces until Read returns 0, so a short read loses nothing and
+                            // a large file needs no buffer of its size.
+                            buffer = new byte[4096];
+                            int nRead;
+                            while ((nRead = tmpFile.Read(buffer, 0, buffer.Length)) > 0)
+                                zipOutStream.Write(buffer, 0, nRead);
+                            Console.Write(".");
+                            tmpFile.Close();
+                        }
+                    }
+                }
+                zipOutStream.Finish();
+                zipOutStream.Close();
             }
-            zipOutStream.Finish();
-            zipOutStream.Close();
         }  //Zip End
 
         /// <summary>

@@ -28,9 +28,8 @@ namespace ArmaAddonSynchroniser
 			}
 			catch(Exception ex)
 			{
-				// This catch discards the exception without logging it, unlike the other methods
-				// here.
-				ex.ToString();
+				// Logged without a dialog: the cache workers call this off the UI thread.
+				DorvevanErrorClass.LogError(ex.Message, Properties.Settings.Default.LogFile);
 				return new AddonsMD5Collection();
 			}
 		}

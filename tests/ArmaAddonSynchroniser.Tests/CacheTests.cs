@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -12,16 +13,25 @@ namespace ArmaAddonSynchroniser.Tests
     public class CacheTests
     {
         /// <summary>
-        /// One unattended pass of the cache generator over the folder, as MainForm starts it at start-up.
+        /// One unattended pass of the cache generator over the folder (or the queued folders), as MainForm starts
+        /// it at start-up; gives the number of cache records when the generator closed.
         /// </summary>
-        private static void RunGenerator(string basePath)
+        private static int RunGenerator(string basePath, params string[] queued)
         {
-            using (FormHost<CacheGenerator> host = new FormHost<CacheGenerator>(() => new CacheGenerator { BasePath = basePath, AutoRun = true }))
+            int recordsWhenClosed = -1;
+            Func<CacheGenerator> create = () =>
+            {
+                CacheGenerator generator = new CacheGenerator { BasePath = basePath, AutoRun = true, FoldersToDo = new System.Collections.ArrayList(queued) };
+                generator.FormClosed += (s, e) => recordsWhenClosed = new dbAddons().QueryAddonsDT_Name_MD5_Date("", "", "", new DateTime(1900, 1, 1)).Rows.Count;
+                return generator;
+            };
+            using (FormHost<CacheGenerator> host = new FormHost<CacheGenerator>(create))
             {
                 Assert.True(SpinWait.SpinUntil(() => host.Form.IsDisposed, 30000), "the cache generator did not finish");
                 // The generator closes first and then removes the duplicates.
                 LastingUiThread.Flush();
             }
+            return recordsWhenClosed;
         }
 
         [Fact]
@@ -63,6 +73,26 @@ namespace ArmaAddonSynchroniser.Tests
                 long secondA = new dbAddons().FetchByPath(a).Single().AddId;
                 RunGenerator(game);
                 Assert.Equal(secondA, new dbAddons().FetchByPath(a).Single().AddId);
+                Assert.Equal("", boxes.All);
+            }
+        }
+
+        [Fact]
+        public void FileSearchListsEachFileOnceAndUnattendedRunDoesEveryQueuedFolderBeforeClosing()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                string a = temp.Make("game/@a/Addons/x.pbo", "x");
+                string b = temp.Make("game/@b/Addons/Sub/y.pbo", "y");
+                string c = temp.Make("game/@b/z.txt", "z");
+                BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+                AddonsListWorker search = new AddonsListWorker(new AddonsListWorkerInfo(Path.Combine(temp.Path, "game"), "*.*"), worker);
+                search.SearchInDir(Path.Combine(temp.Path, "game"), "*.*");
+                Assert.Equal(new[] { a, b, c }, search.FileList.Cast<System.Collections.ArrayList>().Select(f => (string)f[0]).OrderBy(p => p));
+
+                Assert.Equal(3, RunGenerator("", Path.Combine(temp.Path, "game", "@a"), Path.Combine(temp.Path, "game", "@b")));
+                Assert.Equal(new[] { a, b, c }, new dbAddons().QueryAddonsDT_Name_MD5_Date("", "", "", new DateTime(1900, 1, 1)).Rows.Cast<DataRow>().Select(r => (string)r["Path"]).OrderBy(p => p));
                 Assert.Equal("", boxes.All);
             }
         }

@@ -64,7 +64,7 @@ namespace ArmaAddonSynchroniser.Tests
         }
 
         /// <summary>
-        /// A UDP port on 127.0.0.1 that is free now and fits the form's Int16 port field.
+        /// A UDP port on 127.0.0.1 that is free now.
         /// </summary>
         private static int FreeUdpPort()
         {
@@ -187,19 +187,26 @@ namespace ArmaAddonSynchroniser.Tests
                 Process server = StartGameServer(port, "hostname=Test gamever=1.08 password=1 mission=Coop gametype=COOP mod=@a;@b mapname=Sara maxplayers=10 player=Bob:Blue:3:1 player=Ann::0:2");
                 try
                 {
+                    string info = "HostName: Test\r\nArma Version: 1.08\r\nUSING PASSWORD\r\nDedicated Server\r\nMission: Coop\r\nGametype: COOP\r\n" +
+                        "Gamemode: openplaying\r\nMods: @a;@b\r\nIsland: Sara\r\n2/10 players\r\n";
                     using (FormHost<MainForm> host = OpenForm("tabLaunch"))
                     {
                         host.Do(f => FormHost<MainForm>.Field<Button>(f, "btnQueryGameServer").PerformClick());
                         host.WaitUntil(f => FormHost<MainForm>.Field<TextBox>(f, "txtGameSpyServerInfo").Text != "");
                         host.Do(f =>
                         {
-                            Assert.Equal("HostName: Test\r\nArma Version: 1.08\r\nUSING PASSWORD\r\nDedicated Server\r\nMission: Coop\r\nGametype: COOP\r\n" +
-                                "Gamemode: openplaying\r\nMods: @a;@b\r\nIsland: Sara\r\n2/10 players\r\n", FormHost<MainForm>.Field<TextBox>(f, "txtGameSpyServerInfo").Text);
+                            Assert.Equal(info, FormHost<MainForm>.Field<TextBox>(f, "txtGameSpyServerInfo").Text);
                             DataTable players = (DataTable)FormHost<MainForm>.Field<DataGridView>(f, "dgvGameSpyPlayers").DataSource;
                             Assert.Equal(new object[] { "Bob(Blue) ", "3", "1" }, players.Rows[0].ItemArray);
                             Assert.Equal(new object[] { "Ann", "0", "2" }, players.Rows[1].ItemArray);
                         });
                     }
+                    // A second query on the same instance gives the same summary and players, not twice as many.
+                    QueryArmaServer query = new QueryArmaServer { IP = "127.0.0.1", port = port };
+                    query.Perform();
+                    query.Perform();
+                    Assert.Equal(info, query.ServerText);
+                    Assert.Equal(2, query.PlayerList.Rows.Count);
                     Assert.Equal("", boxes.All);
                 }
                 finally
@@ -253,6 +260,41 @@ namespace ArmaAddonSynchroniser.Tests
                         });
                     }
                     Assert.Equal("", boxes.All);
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void MonitorWithAutoIfRoomAndNoGameExeShowsSettingsOnceAndStops()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                int port = FreeUdpPort();
+                MakeGameAndServer(temp, port, "", "@a");
+                Properties.Settings.Default.ArmaEXEPath = "";
+                Process server = StartGameServer(port, "maxplayers=10 player=Bob:Blue:3:1");
+                try
+                {
+                    using (FormHost<MainForm> host = OpenForm("tabLaunch"))
+                    {
+                        host.Do(f =>
+                        {
+                            FormHost<MainForm>.Field<CheckBox>(f, "chkLAutoIfRoom").Checked = true;
+                            FormHost<MainForm>.Field<Button>(f, "btnMonitorServer").PerformClick();
+                        });
+                        host.WaitUntil(f => !FormHost<MainForm>.Field<bool>(f, "TimerRunning"));
+                        host.Do(f =>
+                        {
+                            Assert.False(FormHost<MainForm>.Field<CheckBox>(f, "chkLAutoIfRoom").Checked);
+                            Assert.Equal("tabSettings", FormHost<MainForm>.Field<TabControl>(f, "MainTab").SelectedTab.Name);
+                        });
+                    }
+                    Assert.Equal(ArmaAddonSynchroniser.msgArmaExeNotSet, boxes.All);
                 }
                 finally
                 {

@@ -39,7 +39,8 @@ namespace ArmaAddonSynchroniser.Tests
                 temp.Make("in/@one/addons/a.pbo", "alpha");
                 temp.Make("in/@one/addons/Zips/a.pbo.zip", "archive of an earlier sync");
                 temp.Make("in/@two/addons/b.pbo", "bravo");
-                temp.Make("in/@two/readme.txt", "readme");
+                // A name with an encoded separator is cleaned to one file of the folder.
+                temp.Make("in/@two/read%2Fme.txt", "readme");
                 temp.Make("in/Zips/x.txt", "not a mod folder");
                 string stale = temp.Make("out/stale.txt", "from the last run");
                 Properties.Settings.Default.DownloadExtension = ".7z";
@@ -57,7 +58,7 @@ namespace ArmaAddonSynchroniser.Tests
                 string[] lines = File.ReadAllLines(Path.Combine(output, "modfolders.txt")).Where(l => l != "").ToArray();
                 Assert.Equal(new[] { "@one/addons", "@two", "@two/addons" }, lines.Take(3).OrderBy(l => l));
                 Assert.Equal(new[] { ":hlp:http://127.0.0.1/help", ":seq:@one;@two", ":.7z:" }, lines.Skip(3));
-                foreach (string file in new[] { "@one/addons/a.pbo", "@two/addons/b.pbo", "@two/readme.txt" })
+                foreach (string file in new[] { "@one/addons/a.pbo", "@two/addons/b.pbo", "@two/read_me.txt" })
                 {
                     Assert.True(File.Exists(Path.Combine(output, file + ".7z")), file);
                     FilesFile listed = CalcMD5.GetMD5Sums(Path.Combine(output, Path.GetDirectoryName(file), "Rem_MD5Sum.xml")).Items.Single();
@@ -65,6 +66,11 @@ namespace ArmaAddonSynchroniser.Tests
                     Assert.Equal(CalcMD5.GetMD5ChecksumForFile(Path.Combine(input, file)), listed.MD5);
                 }
                 Assert.Empty(Directory.GetDirectories(output, "Zips", SearchOption.AllDirectories));
+
+                // The same folder as input and output is refused before anything is deleted.
+                Generate(input, input, "", "");
+                Assert.True(File.Exists(Path.Combine(input, "@one", "addons", "a.pbo")));
+                Assert.Contains("Outputdirectory should not be the same as inputdirectory!", boxes.All);
             }
         }
 

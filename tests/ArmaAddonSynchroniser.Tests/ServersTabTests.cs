@@ -91,6 +91,7 @@ namespace ArmaAddonSynchroniser.Tests
                     DorvevanServerList list = new DorvevanServerList();
                     list.AddServer("Right", server.Url, "127.0.0.1", 2302, "", new ArrayList(), "", 8767, "", "", "", false, "secret", "", "", "", "", "");
                     list.AddServer("Wrong", server.Url, "127.0.0.1", 2302, "", new ArrayList(), "", 8767, "", "", "", false, "guess", "", "", "", "", "");
+                    list.AddServer("NoUrl", "", "127.0.0.1", 2302, "", new ArrayList(), "", 8767, "", "", "", false, "", "", "", "", "", "");
                     new DorvevanServerSerializer().SerializeNow(list);
                     using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
                     {
@@ -104,6 +105,9 @@ namespace ArmaAddonSynchroniser.Tests
                         Assert.Equal(".7z", ServerCompression.Mode);
                         Assert.Equal("", boxes.All);
 
+                        // A server with nothing to fetch first: the next fetch is still handled once.
+                        host.Do(form => Part<ToolStripComboBox>(form, "cmbServers").SelectedIndex = 2);
+                        WaitForServer(host);
                         host.Do(form => Part<ToolStripComboBox>(form, "cmbServers").SelectedIndex = 1);
                         WaitForServer(host);
                         Assert.Equal("", host.Get(folders));

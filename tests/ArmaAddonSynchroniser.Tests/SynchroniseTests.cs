@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -104,6 +105,37 @@ namespace ArmaAddonSynchroniser.Tests
                     Assert.Equal(0, table.Rows.Count);
                     Assert.Contains("Unable to load remote xml", boxes.All);
                 }
+            }
+        }
+
+        [Theory]
+        [InlineData(".zip")]
+        [InlineData(".7z")]
+        public void RunFetchesChangedAndNewFilesOnceUnpacksThemAndCountsThem(string extension)
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer())
+            {
+                string local = MakeAddonServer(temp, extension);
+                Properties.Settings.Default.DownloadExtension = extension;
+                string cwd = Environment.CurrentDirectory;
+                using (StaticHttpServer server = new StaticHttpServer(Path.Combine(temp.Path, "repo")))
+                {
+                    try
+                    {
+                        // Run fetches the archives into the current folder's Zips.
+                        Environment.CurrentDirectory = temp.Path;
+                        Synchronise.Run(server.Url + "/@mod", local, "", "");
+                    }
+                    finally
+                    {
+                        Environment.CurrentDirectory = cwd;
+                    }
+                }
+                Assert.Equal("server b", File.ReadAllText(Path.Combine(local, "b.pbo")));
+                Assert.Equal("server c", File.ReadAllText(Path.Combine(local, "c.pbo")));
+                Assert.Equal("local d", File.ReadAllText(Path.Combine(local, "d.pbo")));
+                Assert.Equal("Synchronisation complete! \r\nChanged files: 2\r\nUpdated files: 1\r\nNew files: 1", boxes.All);
             }
         }
 
