@@ -60,6 +60,8 @@ namespace ArmaAddonSynchroniser
         public void GetAllModfolders()
         {
             PerformChecks();
+            // A new search starts empty, so no folders of an earlier input folder or search stay.
+            ModfoldersForRepositry.Clear();
             ArrayList ModFolders = DorvevanFindModFolders.ModFoldersNoDBE(InputDir);
             foreach (string ModDir in ModFolders)
                 GetSubFolders(ModDir);

@@ -53,7 +53,10 @@ namespace ArmaAddonSynchroniser.Tests
                 Assert.Contains("Cannot proceed", boxes.All);
 
                 boxes.Answer = DialogResult.Yes;
-                Generate(input, output, "http://127.0.0.1/help", "@one;@two");
+                RepositryBuilder builder = Generate(input, output, "http://127.0.0.1/help", "@one;@two");
+                // Getting the folders again lists each once.
+                builder.GetAllModfolders();
+                Assert.Equal(3, builder.ModfoldersForRepositry.Count);
                 Assert.False(File.Exists(stale));
                 string[] lines = File.ReadAllLines(Path.Combine(output, "modfolders.txt")).Where(l => l != "").ToArray();
                 Assert.Equal(new[] { "@one/addons", "@two", "@two/addons" }, lines.Take(3).OrderBy(l => l));
