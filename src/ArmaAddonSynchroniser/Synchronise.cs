@@ -72,15 +72,17 @@ namespace ArmaAddonSynchroniser
                             continue;
                         }
                         GetFile(SourceURL, Directory.GetCurrentDirectory(), file.Name + Properties.Settings.Default.DownloadExtension, UserName, PassWord);
-                        if (File.Exists(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension))
+                        // GetFile saves the archive into the current folder's Zips.
+                        string Archive = Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension;
+                        if (File.Exists(Archive))
                         {                            
                             if (Properties.Settings.Default.DownloadExtension == ".7z")
                             {
-                                SevenZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir + "\\" + file.Name);
+                                SevenZipIt.UnZip(Archive, DestinationDir + "\\" + file.Name);
                             }
                             else
                             {
-                                ZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
+                                ZipIt.UnZip(Archive, DestinationDir, 4096);
                             }
                         }
                         else
@@ -101,15 +103,17 @@ namespace ArmaAddonSynchroniser
                         continue;
                     }
                     GetFile(SourceURL, Directory.GetCurrentDirectory(), file.Name + Properties.Settings.Default.DownloadExtension, UserName, PassWord);
-                    if (File.Exists(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension))
+                    // GetFile saves the archive into the current folder's Zips.
+                    string Archive = Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension;
+                    if (File.Exists(Archive))
                     {
                         if (Properties.Settings.Default.DownloadExtension == ".7z")
                         {
-                            SevenZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir + "\\" + file.Name);
+                            SevenZipIt.UnZip(Archive, DestinationDir + "\\" + file.Name);
                         }
                         else
                         {
-                            ZipIt.UnZip(Directory.GetCurrentDirectory() + "\\Zips\\" + file.Name + Properties.Settings.Default.DownloadExtension, DestinationDir, 4096);
+                            ZipIt.UnZip(Archive, DestinationDir, 4096);
                         }
                     }
                     else

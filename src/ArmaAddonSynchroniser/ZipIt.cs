@@ -113,7 +113,7 @@ namespace ArmaAddonSynchroniser
             {
                 ZipEntry Ent;
                 string tmpEntry;
-                byte[] buffer;
+                byte[] buffer = new byte[4096];
 
                 // Empty means no encryption; a null password is not equal to String.Empty and is
                 // passed through to the stream.
@@ -134,7 +134,6 @@ namespace ArmaAddonSynchroniser
                         {
                             // Copied in pieces until Read returns 0, so a short read loses nothing and
                             // a large file needs no buffer of its size.
-                            buffer = new byte[4096];
                             int nRead;
                             while ((nRead = tmpFile.Read(buffer, 0, buffer.Length)) > 0)
                                 zipOutStream.Write(buffer, 0, nRead);
