@@ -186,9 +186,9 @@ namespace ArmaAddonSynchroniser
         private System.Windows.Forms.Button btnInstallDSCheckSignatures;
         private System.Windows.Forms.Button btnInstallDSSignFile;
         private System.Windows.Forms.Button btnInstallDSCreateKey;
-        private System.Threading.Thread t;
-        private System.Threading.Thread q;
-        private System.Threading.Thread m;
+        private System.Threading.Thread DownloadThread;
+        private System.Threading.Thread GameQueryThread;
+        private System.Threading.Thread ModFolderThread;
         private System.Windows.Forms.Timer Clock;
 
         /// <summary>Clean up any resources being used.</summary>

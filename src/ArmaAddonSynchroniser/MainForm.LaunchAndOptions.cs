@@ -40,12 +40,11 @@ namespace ArmaAddonSynchroniser
 					// appends "name;"). That leaves an empty last entry, and names not in the list
 					// give IndexOf -1. Both throw in SetItemChecked and are swallowed below, so
 					// unknown folders are skipped.
-					string[] array = Settings.Default.LastModFolderSequence.Split(';');
-					foreach (string item in array)
+					foreach (string folderName in Settings.Default.LastModFolderSequence.Split(';'))
 					{
 						try
 						{
-							this.chlLaunchArma.SetItemChecked(this.chlLaunchArma.Items.IndexOf(item), true);
+							this.chlLaunchArma.SetItemChecked(this.chlLaunchArma.Items.IndexOf(folderName), true);
 						}
 						catch (Exception ex)
 						{
@@ -99,39 +98,39 @@ namespace ArmaAddonSynchroniser
 				{
 					this.LaunchTIR();
 				}
-				string text = "";
+				string arguments = "";
 				// When connecting locally, no -connect or -port is passed, but the password and
 				// the other switches still are.
 				if (!this.chkLConnectLocal.Checked)
 				{
 					if (this.txtGameServerIP.Text != "")
 					{
-						text = text + " -connect=" + this.txtGameServerIP.Text;
+						arguments = arguments + " -connect=" + this.txtGameServerIP.Text;
 					}
 					if (this.txtGameServerPort.Text != "")
 					{
-						text = text + " -port=" + this.txtGameServerPort.Text;
+						arguments = arguments + " -port=" + this.txtGameServerPort.Text;
 					}
 				}
 				if (this.txtGamePwd.Text != "" && this.chkLWithPwd.Checked)
 				{
-					text = text + " -password=" + this.txtGamePwd.Text;
+					arguments = arguments + " -password=" + this.txtGamePwd.Text;
 				}
 				if (this.txtLaunchExtraParam.Text != "" && this.chkLExtraParameter.Checked)
 				{
-					text = text + " " + this.txtLaunchExtraParam.Text;
+					arguments = arguments + " " + this.txtLaunchExtraParam.Text;
 				}
 				if (this.chkLMaxMem.Checked && this.txtLaunchMaxMem.Text != "")
 				{
-					text = text + " -maxmem=" + this.txtLaunchMaxMem.Text;
+					arguments = arguments + " -maxmem=" + this.txtLaunchMaxMem.Text;
 				}
 				if (this.chkLNoSplash.Checked)
 				{
-					text += " -nosplash";
+					arguments += " -nosplash";
 				}
 				if (this.chkLWorld.Checked)
 				{
-					text += " -world=empty";
+					arguments += " -world=empty";
 				}
 				// GameModFolders is rebuilt from the checked boxes on every launch and saved with
 				// the server list. Checked order here is list order, not the sequence order.
@@ -140,14 +139,13 @@ namespace ArmaAddonSynchroniser
 					this.mySelectedServer.GameModFolders = new ArrayList();
 				}
 				this.mySelectedServer.GameModFolders.Clear();
-				string text2 = " -mod=";
+				string modArgument = " -mod=";
 				if (this.chlLaunchArma.CheckedItems.Count > 0)
 				{
-					foreach (object obj in this.chlLaunchArma.CheckedItems)
+					foreach (string folderName in this.chlLaunchArma.CheckedItems)
 					{
-						string text3 = (string)obj;
-						text2 = text2 + text3 + ";";
-						this.mySelectedServer.AddGameModFolder(text3);
+						modArgument = modArgument + folderName + ";";
+						this.mySelectedServer.AddGameModFolder(folderName);
 					}
 				}
 				this.SaveServerList();
@@ -156,21 +154,18 @@ namespace ArmaAddonSynchroniser
 				// "@b;@a;" gives "-mod=@b;@a;", and the trailing ';' is trimmed below.
 				if (this.mySelectedServer.ModSequence != "")
 				{
-					text2 = " -mod=";
-					text2 += this.mySelectedServer.ModSequence;
+					modArgument = " -mod=";
+					modArgument += this.mySelectedServer.ModSequence;
 				}
 				Process process = new Process();
 				try
 				{
 					process.StartInfo.FileName = Settings.Default.ArmaEXEPath;
 					process.StartInfo.WorkingDirectory = Path.GetFullPath(Settings.Default.GameDir);
-					process.StartInfo.Arguments = text + text2;
+					process.StartInfo.Arguments = arguments + modArgument;
 					// Only trailing ';' is trimmed, so the -mod value must stay last in the
 					// argument string.
-					process.StartInfo.Arguments = process.StartInfo.Arguments.TrimEnd(new char[]
-					{
-						';'
-					});
+					process.StartInfo.Arguments = process.StartInfo.Arguments.TrimEnd(';');
 					// With no boxes checked and an empty sequence, the arguments still end in a
 					// bare " -mod=".
 					process.Start();
@@ -197,17 +192,10 @@ namespace ArmaAddonSynchroniser
 
 		private void LaunchTS()
 		{
-			string text = string.Concat(new string[]
-			{
-				"teamspeak://",
-				this.txtTSIP.Text,
-				":",
-				this.txtTSPort.Text.ToString(),
-				"/"
-			});
+			string teamSpeakUrl = "teamspeak://" + this.txtTSIP.Text + ":" + this.txtTSPort.Text + "/";
 			if (this.txtTSNick.Text.Trim() != "")
 			{
-				text = text + "?nickname=" + this.txtTSNick.Text;
+				teamSpeakUrl = teamSpeakUrl + "?nickname=" + this.txtTSNick.Text;
 			}
 			// Anonymous mode leaves out the login name and password even when they are filled in.
 			// Channel options are sent either way.
@@ -215,20 +203,20 @@ namespace ArmaAddonSynchroniser
 			{
 				if (this.txtTSLogin.Text.Trim() != "")
 				{
-					text = text + "?loginname=" + this.txtTSLogin.Text;
+					teamSpeakUrl = teamSpeakUrl + "?loginname=" + this.txtTSLogin.Text;
 				}
 				if (this.txtTSPwd.Text.Trim() != "")
 				{
-					text = text + "?password=" + this.txtTSPwd.Text;
+					teamSpeakUrl = teamSpeakUrl + "?password=" + this.txtTSPwd.Text;
 				}
 			}
 			if (this.txtTSChannel.Text.Trim() != "")
 			{
-				text = text + "?channel=" + this.txtTSChannel.Text;
+				teamSpeakUrl = teamSpeakUrl + "?channel=" + this.txtTSChannel.Text;
 			}
 			if (this.txtTSChannelPwd.Text.Trim() != "")
 			{
-				text = text + "?channelpassword=" + this.txtTSChannelPwd.Text;
+				teamSpeakUrl = teamSpeakUrl + "?channelpassword=" + this.txtTSChannelPwd.Text;
 			}
 			Process process = new Process();
 			try
@@ -236,7 +224,7 @@ namespace ArmaAddonSynchroniser
 				FileInfo fileInfo = new FileInfo(Settings.Default.TeamspeakPath);
 				process.StartInfo.FileName = Settings.Default.TeamspeakPath;
 				process.StartInfo.WorkingDirectory = fileInfo.DirectoryName;
-				process.StartInfo.Arguments = text;
+				process.StartInfo.Arguments = teamSpeakUrl;
 				process.Start();
 			}
 			catch (Exception ex)
@@ -404,10 +392,10 @@ namespace ArmaAddonSynchroniser
 
 		private void StartGameQueryThread()
 		{
-			// Each call makes a new thread and overwrites q. StopQueryThread can only abort the
-			// latest one.
-			this.q = new Thread(new ThreadStart(this.StartGameQuery));
-			this.q.Start();
+			// Each call makes a new thread and overwrites GameQueryThread. StopQueryThread can only
+			// abort the latest one.
+			this.GameQueryThread = new Thread(new ThreadStart(this.StartGameQuery));
+			this.GameQueryThread.Start();
 		}
 
 		/// <summary>
@@ -431,9 +419,9 @@ namespace ArmaAddonSynchroniser
 			{
 				ex.ToString();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				DorvevanErrorClass.Print(ex2, Settings.Default.LogFile);
+				DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
 			}
 		}
 
@@ -460,8 +448,8 @@ namespace ArmaAddonSynchroniser
 			}
 			if (e.ServerText.Contains("openplaying") && this.GameStatus != "openplaying")
 			{
-				System.Media.SoundPlayer soundPlayer2 = new System.Media.SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "Playing.wav");
-				soundPlayer2.Play();
+				System.Media.SoundPlayer soundPlayer = new System.Media.SoundPlayer(AppDomain.CurrentDomain.BaseDirectory + "Playing.wav");
+				soundPlayer.Play();
 				this.GameStatus = "openplaying";
 			}
 			// This is not tied to a state change. As long as the box stays checked and there is
@@ -476,17 +464,14 @@ namespace ArmaAddonSynchroniser
 		{
 			// The query event is raised on the worker thread, so the grid and text box updates
 			// must be marshalled to the UI thread.
-			this.Invoke(new MainForm.QueryServerCallBack(this.QueryGameServerFinished), new object[]
-			{
-				e
-			});
+			this.Invoke(new MainForm.QueryServerCallBack(this.QueryGameServerFinished), e);
 		}
 
 		private void StopQueryThread()
 		{
-			if (this.q != null && this.q.IsAlive)
+			if (this.GameQueryThread != null && this.GameQueryThread.IsAlive)
 			{
-				this.q.Abort();
+				this.GameQueryThread.Abort();
 			}
 		}
 
@@ -573,25 +558,25 @@ namespace ArmaAddonSynchroniser
 				{
 					if (this.dgvFilesForUpload.Rows.Count > 0)
 					{
-						string text = Settings.Default.AddonsExtraInfoURL;
+						string infoUrl = Settings.Default.AddonsExtraInfoURL;
 						// The file name with the upload archive extension removed is put in place
 						// of #KEYWORD# in the info URL. Replace removes every occurrence, not just
 						// the end.
-						string text2 = this.dgvFilesForUpload.CurrentRow.Cells["UplFileName"].Value.ToString().Replace(Settings.Default.DownloadExtension, "");
-						text = text.Replace("#KEYWORD#", text2);
-						Process.Start(text);
+						string keyword = this.dgvFilesForUpload.CurrentRow.Cells["UplFileName"].Value.ToString().Replace(Settings.Default.DownloadExtension, "");
+						infoUrl = infoUrl.Replace("#KEYWORD#", keyword);
+						Process.Start(infoUrl);
 					}
 				}
 				else
 				{
 					if (this.dgvFilesForDownload.Rows.Count > 0)
 					{
-						string text3 = Settings.Default.AddonsExtraInfoURL;
+						string infoUrl = Settings.Default.AddonsExtraInfoURL;
 						// The download list uses the server's compression mode, not the local
 						// setting, because these names come from the server.
-						string text4 = this.dgvFilesForDownload.CurrentRow.Cells["FileName"].Value.ToString().Replace(ServerCompression.Mode, "");
-						text3 = text3.Replace("#KEYWORD#", text4);
-						Process.Start(text3);
+						string keyword = this.dgvFilesForDownload.CurrentRow.Cells["FileName"].Value.ToString().Replace(ServerCompression.Mode, "");
+						infoUrl = infoUrl.Replace("#KEYWORD#", keyword);
+						Process.Start(infoUrl);
 					}
 				}
 			}
@@ -654,32 +639,30 @@ namespace ArmaAddonSynchroniser
 			// strings exactly.
 			if (this.btnSelectAll.Text == this.m_ResourceManager.GetString("btnSelectAll"))
 			{
-				foreach (object obj in this.dgvFilesForDownload.Rows)
+				foreach (DataGridViewRow row in this.dgvFilesForDownload.Rows)
 				{
-					DataGridViewRow dataGridViewRow = (DataGridViewRow)obj;
-					dataGridViewRow.Cells["Download"].Value = true;
+					row.Cells["Download"].Value = true;
 				}
 				this.btnSelectAll.Text = this.m_ResourceManager.GetString("btnSelectAllOff");
 			}
 			else
 			{
-				foreach (object obj2 in this.dgvFilesForDownload.Rows)
+				foreach (DataGridViewRow row in this.dgvFilesForDownload.Rows)
 				{
-					DataGridViewRow dataGridViewRow2 = (DataGridViewRow)obj2;
-					dataGridViewRow2.Cells["Download"].Value = false;
+					row.Cells["Download"].Value = false;
 				}
 				this.btnSelectAll.Text = this.m_ResourceManager.GetString("btnSelectAll");
 			}
 		}
 
-		private void toolStripMenuItem2_Click(object sender, EventArgs e)
+		private void MenuItemApplicationFolder_Click(object sender, EventArgs e)
 		{
-			MessageBox.Show(AppDomain.CurrentDomain.BaseDirectory.ToString());
+			MessageBox.Show(AppDomain.CurrentDomain.BaseDirectory);
 		}
 
-		private void toolStripMenuItem1_Click(object sender, EventArgs e)
+		private void MenuItemUpdate_Click(object sender, EventArgs e)
 		{
-			DorvevanCheckUpdateWrapper dorvevanCheckUpdateWrapper = new DorvevanCheckUpdateWrapper(this.m_ResourceManager);
+			new DorvevanCheckUpdateWrapper(this.m_ResourceManager);
 		}
 
 		private void txtArmaDir_TextChanged(object sender, EventArgs e)
@@ -761,7 +744,7 @@ namespace ArmaAddonSynchroniser
 		private void btnAddServer_Click(object sender, EventArgs e)
 		{
 			this.MainTab.SuspendLayout();
-			this.MainTab.SelectedTab = this.MainTab.TabPages[0];
+			this.MainTab.SelectedTab = this.tabServers;
 			this.MainTab.BringToFront();
 			this.MainTab.ResumeLayout();
 			this.txtServerName.Text = "";
@@ -824,36 +807,36 @@ namespace ArmaAddonSynchroniser
 			// Uses SelectedIndex rather than e.Index, so this only matches the changed item when
 			// it was clicked. ItemCheck fires before the check state changes, so "currently
 			// checked" means it is being unchecked.
-			string text = this.chlLaunchArma.Items[this.chlLaunchArma.SelectedIndex].ToString() + ";";
+			string modEntry = this.chlLaunchArma.Items[this.chlLaunchArma.SelectedIndex].ToString() + ";";
 			if (this.chlLaunchArma.CheckedItems.Contains(this.chlLaunchArma.Items[this.chlLaunchArma.SelectedIndex]))
 			{
-				this.ModifyModSequence(text, false);
+				this.ModifyModSequence(modEntry, false);
 				return;
 			}
-			this.ModifyModSequence(text, true);
+			this.ModifyModSequence(modEntry, true);
 		}
 
 		private void ModifyModSequence(string Mod, bool Add)
 		{
-			string text = this.txtModSequence.Text;
+			string sequence = this.txtModSequence.Text;
 			if (Add)
 			{
-				if (!text.Contains(Mod))
+				if (!sequence.Contains(Mod))
 				{
-					text += Mod;
+					sequence += Mod;
 				}
 				else
 				{
-					text = text.Replace(Mod, "");
-					text += Mod;
+					sequence = sequence.Replace(Mod, "");
+					sequence += Mod;
 				}
 			}
 			else
 			{
-				text = text.Replace(Mod, "");
+				sequence = sequence.Replace(Mod, "");
 			}
-			this.txtModSequence.Text = text;
-			this.mySelectedServer.ModSequence = text;
+			this.txtModSequence.Text = sequence;
+			this.mySelectedServer.ModSequence = sequence;
 			this.SaveServerList();
 		}
 
@@ -863,18 +846,18 @@ namespace ArmaAddonSynchroniser
 		/// </summary>
 		private void dgvFilesForDownload_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
 		{
-			string text = this.dgvFilesForDownload.Rows[e.RowIndex].Cells["Status"].Value.ToString();
-			if (text == "ok")
+			string status = this.dgvFilesForDownload.Rows[e.RowIndex].Cells["Status"].Value.ToString();
+			if (status == "ok")
 			{
 				this.dgvFilesForDownload.Rows[e.RowIndex].DefaultCellStyle = this.StyleOk;
 				return;
 			}
-			if (text == "new local")
+			if (status == "new local")
 			{
 				this.dgvFilesForDownload.Rows[e.RowIndex].DefaultCellStyle = this.StyleNewLocal;
 				return;
 			}
-			if (text == "new" | text == "changed")
+			if (status == "new" | status == "changed")
 			{
 				this.dgvFilesForDownload.Rows[e.RowIndex].DefaultCellStyle = this.StyleNew;
 			}

@@ -2190,14 +2190,14 @@ namespace ArmaAddonSynchroniser
             this.MenuItemUpdate.Name = "MenuItemUpdate";
             this.MenuItemUpdate.Size = new System.Drawing.Size(102, 21);
             this.MenuItemUpdate.Text = "MenuItemUpdate";
-            this.MenuItemUpdate.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.MenuItemUpdate.Click += new System.EventHandler(this.MenuItemUpdate_Click);
             // 
             // MenuItemApplicationFolder
             // 
             this.MenuItemApplicationFolder.Name = "MenuItemApplicationFolder";
             this.MenuItemApplicationFolder.Size = new System.Drawing.Size(149, 21);
             this.MenuItemApplicationFolder.Text = "MenuItemApplicationFolder";
-            this.MenuItemApplicationFolder.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.MenuItemApplicationFolder.Click += new System.EventHandler(this.MenuItemApplicationFolder_Click);
             // 
             // cmbServers
             // 

@@ -188,11 +188,11 @@ namespace ArmaAddonSynchroniser
 
         private void StopThread()
         {
-            // Only the download thread t is aborted here. The folder fetch thread m is not
+            // Only DownloadThread is aborted here. ModFolderThread, the folder fetch, is not
             // touched.
-            if (t != null)
-                if (t.IsAlive)
-                    t.Abort();
+            if (DownloadThread != null)
+                if (DownloadThread.IsAlive)
+                    DownloadThread.Abort();
         }
 
 
@@ -467,10 +467,10 @@ namespace ArmaAddonSynchroniser
             SwitchButtons(false);
             // The folder list is fetched on a background thread. Buttons stay disabled until
             // AfterModFolderDownload or UnlockServer runs on the UI thread.
-            m = new Thread(StartModFolderDownload);
+            ModFolderThread = new Thread(StartModFolderDownload);
             // A fetch still running does not keep the program alive once the window is closed.
-            m.IsBackground = true;
-            m.Start();
+            ModFolderThread.IsBackground = true;
+            ModFolderThread.Start();
 
             CheckMods(false);
             dgvGameSpyPlayers.DataSource = null;
@@ -932,8 +932,8 @@ namespace ArmaAddonSynchroniser
             myDownloader.ProgressChanged += new DownloadProgressHandler(myDownloader_ProgressChanged);
             myDownloader.DownloadStarted += new DownloadStartHandler(myDownloader_DownloadStarted);
             myDownloader.AllDownloadsComplete += new DorvevanPboDownloader.AllDownloadsCompleteHandler(myDownloader_AllDownloadsComplete);
-            t = new Thread(myDownloader.StartDownload);
-            t.Start();
+            DownloadThread = new Thread(myDownloader.StartDownload);
+            DownloadThread.Start();
         }
 
         private void myDownloader_AllDownloadsComplete(object sender)

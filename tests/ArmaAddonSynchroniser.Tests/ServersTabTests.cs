@@ -27,7 +27,7 @@ namespace ArmaAddonSynchroniser.Tests
         /// <summary>Waits until the server's folder list has been fetched and the buttons are back.</summary>
         private static void WaitForServer(FormHost<MainForm> host)
         {
-            host.WaitUntil(form => Part<Button>(form, "btnSaveServer").Enabled && !Part<System.Threading.Thread>(form, "m").IsAlive);
+            host.WaitUntil(form => Part<Button>(form, "btnSaveServer").Enabled && !Part<System.Threading.Thread>(form, "ModFolderThread").IsAlive);
         }
 
         [Fact]

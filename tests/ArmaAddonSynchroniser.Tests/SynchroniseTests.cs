@@ -64,7 +64,7 @@ namespace ArmaAddonSynchroniser.Tests
         private static void Download(FormHost<MainForm> host, string expectedAfterwards)
         {
             host.Do(form => Part<Button>(form, "btnDownloadCheckedFiles").PerformClick());
-            host.WaitUntil(form => Statuses(form) == expectedAfterwards && !Part<Thread>(form, "t").IsAlive);
+            host.WaitUntil(form => Statuses(form) == expectedAfterwards && !Part<Thread>(form, "DownloadThread").IsAlive);
         }
 
         [Fact]
