@@ -284,12 +284,11 @@ namespace ArmaAddonSynchroniser
             foreach (DataRow myRow in myDT.Rows)
             {
 
-                // Column 0 is the Download flag and column 4 is the Status text. A boolean prints
-                // as "True", hence the lower-casing. Rows marked "new local" are unmarked and
-                // never zipped.
-                if (myRow[0].ToString().ToLower() == "true" && myRow[4].ToString() == "new local")
+                // A boolean prints as "True", hence the lower-casing. Rows marked "new local" are
+                // unmarked and never zipped.
+                if (myRow["Download"].ToString().ToLower() == "true" && myRow["Status"].ToString() == "new local")
                 {
-                    myRow[0] = false;
+                    myRow["Download"] = false;
                 }
             }
 
@@ -388,7 +387,7 @@ namespace ArmaAddonSynchroniser
                 dgvFilesForDownload.DataSource = EmptyDT;
                 dgvFilesForUpload.DataSource = EmptyDT;
                 MainTab.SuspendLayout();
-                MainTab.SelectedTab = MainTab.TabPages[1];
+                MainTab.SelectedTab = tabSynchronize;
                 MainTab.BringToFront();
                 MainTab.ResumeLayout();
                 // Switching to the files tab starts the file check immediately.
@@ -422,10 +421,11 @@ namespace ArmaAddonSynchroniser
                 myDT2.Clear();
             }
 
-            // Tab 2 stays selected if the user is on it. Any other tab returns to the first.
-            if (MainTab.SelectedIndex != 2)
+            // The launch tab stays selected if the user is on it. Any other tab returns to the
+            // servers tab.
+            if (MainTab.SelectedTab != tabLaunch)
             {
-                MainTab.SelectTab(0);
+                MainTab.SelectTab(tabServers);
             }
             mySelectedServer = myServerList.FindServerByName(ServerName);
             // The handler is added on every selection and removed in AfterModFolderDownload, or in
@@ -577,25 +577,25 @@ namespace ArmaAddonSynchroniser
             }
 
 
-            DataTable EmptyDT = new DataTable();
-            EmptyDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
-            EmptyDT.Columns.Add("URL", System.Type.GetType("System.String"));
-            EmptyDT.Columns.Add("FolderName", System.Type.GetType("System.String"));
-            DataRow myEmptyDTRow = EmptyDT.NewRow();
+            DataTable ModFoldersDT = new DataTable();
+            ModFoldersDT.Columns.Add("Download", System.Type.GetType("System.Boolean"));
+            ModFoldersDT.Columns.Add("URL", System.Type.GetType("System.String"));
+            ModFoldersDT.Columns.Add("FolderName", System.Type.GetType("System.String"));
+            DataRow myModFolderRow = ModFoldersDT.NewRow();
 
 
             foreach (string FN in mySelectedServer.ModFolders)
             {
-                myEmptyDTRow = EmptyDT.NewRow();
-                myEmptyDTRow["Download"] = true;
+                myModFolderRow = ModFoldersDT.NewRow();
+                myModFolderRow["Download"] = true;
                 // The URL column holds the full mod URL, list file included. The click handlers
                 // strip the file part.
-                myEmptyDTRow["URL"] = mySelectedServer.ModsUrl;
-                myEmptyDTRow["FolderName"] = FN;
-                EmptyDT.Rows.Add(myEmptyDTRow);
+                myModFolderRow["URL"] = mySelectedServer.ModsUrl;
+                myModFolderRow["FolderName"] = FN;
+                ModFoldersDT.Rows.Add(myModFolderRow);
             }
 
-            dgvAddonFolders.DataSource = EmptyDT;
+            dgvAddonFolders.DataSource = ModFoldersDT;
 
             CheckMods(false);
             if (Properties.Settings.Default.LastHelpFile != "")
@@ -710,7 +710,7 @@ namespace ArmaAddonSynchroniser
             dgvFilesForDownload.DataSource = EmptyDT;
             dgvFilesForUpload.DataSource = EmptyDT;
             MainTab.SuspendLayout();
-            MainTab.SelectedTab = MainTab.TabPages[1];
+            MainTab.SelectedTab = tabSynchronize;
             MainTab.BringToFront();
             MainTab.ResumeLayout();
             SwitchButtons(true);
@@ -724,10 +724,9 @@ namespace ArmaAddonSynchroniser
         {
             foreach (DataGridViewRow myRow in dgvAddonFolders.Rows)
             {
-                // Cell 0 is the Download flag and cell 2 the folder name. A null flag fails the
-                // bool cast.
-                if ((bool)myRow.Cells[0].Value)
-                    ModsToDownload.Add((string)myRow.Cells[2].Value);
+                // A null flag fails the bool cast.
+                if ((bool)myRow.Cells["FolderDownload"].Value)
+                    ModsToDownload.Add((string)myRow.Cells["FolderName"].Value);
             }
             if (ModsToDownload.Count > 0)
                 DownloadOneModfolder(ModsToDownload[0].ToString());
@@ -997,12 +996,12 @@ namespace ArmaAddonSynchroniser
 
         private void dgvFilesForUpload_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            string text = dgvFilesForUpload.Rows[e.RowIndex].Cells["UplStatus"].Value.ToString();
-            if (text == "ok")
+            string status = dgvFilesForUpload.Rows[e.RowIndex].Cells["UplStatus"].Value.ToString();
+            if (status == "ok")
                 dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleOk;
-            else if (text == "new local")
+            else if (status == "new local")
                 dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleNewLocal;
-            else if (text == "new" | text == "changed")
+            else if (status == "new" | status == "changed")
                 dgvFilesForUpload.Rows[e.RowIndex].DefaultCellStyle = StyleNew;
         }
 
