@@ -73,8 +73,7 @@ namespace ArmaAddonSynchroniser
             }
             catch (Exception ex)
             {
-                string msg = ex.Message.ToString();
-                DorvevanErrorClass.LogError(msg, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.LogError(ex.Message, Properties.Settings.Default.LogFile);
             }
 
         }

@@ -27,7 +27,7 @@ namespace ArmaAddonSynchroniser
                 // Skips the frame for Print itself, so frame 0 is the method that called Print.
                 StackTrace MyStack = new StackTrace(skipFrames: 1);
                 StackFrame MyFrame = MyStack.GetFrame(0);
-                string sMsg = ex.Message.ToString();
+                string sMsg = ex.Message;
                 // The dialog shows only the message; the caller's name is added for the log alone.
                 MessageBox.Show(sMsg,"Error!",MessageBoxButtons.OK,MessageBoxIcon.Error);
                 sMsg += " in function " + MyFrame.GetMethod().DeclaringType.FullName +
@@ -37,7 +37,7 @@ namespace ArmaAddonSynchroniser
             }
             catch (Exception exc)
             {
-                MessageBox.Show(exc.Message.ToString());
+                MessageBox.Show(exc.Message);
             }
         }
         /// <summary> 
@@ -93,7 +93,7 @@ namespace ArmaAddonSynchroniser
             {
                 // Failures are shown to the user and never thrown, so logging cannot crash the
                 // caller.
-                MessageBox.Show(mx.Message.ToString() + " in ErrorClass.");
+                MessageBox.Show(mx.Message + " in ErrorClass.");
             }
         }
         /// <summary> 
@@ -106,12 +106,12 @@ namespace ArmaAddonSynchroniser
         {
             try
             {
-                string arrText = msg;
+                string LogText = msg;
                 StreamWriter sw;
                 if (!File.Exists(MyFile))
                 {
                     sw = File.CreateText(MyFile);
-                    sw.WriteLine(arrText);
+                    sw.WriteLine(LogText);
                     sw.Close();
                 }
                 else
@@ -120,15 +120,15 @@ namespace ArmaAddonSynchroniser
                     // fails.
                     File.Delete(MyFile);
                     sw = File.CreateText(MyFile);
-                    sw.WriteLine(arrText);
+                    sw.WriteLine(LogText);
                     sw.Close();
                 }
-                arrText = null;
+                LogText = null;
                 MyFile = null;
             }
             catch (Exception mx)
             {
-                MessageBox.Show(mx.Message.ToString() + " in ErrorClass.");
+                MessageBox.Show(mx.Message + " in ErrorClass.");
             }
         }
         /// <summary> 
@@ -141,26 +141,26 @@ namespace ArmaAddonSynchroniser
         {
             try
             {
-                string arrText = msg;
+                string LogText = msg;
                 StreamWriter sw;
                 if (!File.Exists(MyFile))
                 {
                     sw = File.CreateText(MyFile);
-                    sw.WriteLine(arrText);
+                    sw.WriteLine(LogText);
                     sw.Close();
                 }
                 else
                 {
                     sw = File.AppendText(MyFile);
-                    sw.WriteLine(arrText);
+                    sw.WriteLine(LogText);
                     sw.Close();
                 }
-                arrText = null;
+                LogText = null;
                 MyFile = null;
             }
             catch (Exception mx)
             {
-                MessageBox.Show(mx.Message.ToString() + " in ErrorClass.");
+                MessageBox.Show(mx.Message + " in ErrorClass.");
             }
         }
         /// <summary> 
@@ -179,7 +179,7 @@ namespace ArmaAddonSynchroniser
             }
             catch (Exception mx)
             {
-                MessageBox.Show(mx.Message.ToString() + " in ErrorClass.");
+                MessageBox.Show(mx.Message + " in ErrorClass.");
             }
         }
     } // end class DorvevanErrorClass

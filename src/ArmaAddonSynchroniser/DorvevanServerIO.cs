@@ -24,7 +24,7 @@ namespace ArmaAddonSynchroniser
 			{
 				try
 				{
-					File.Copy(ofd.FileName,Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() +
+					File.Copy(ofd.FileName,Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
 						"\\ArmaAddonSync\\ServerList.dat",true);
 					MessageBox.Show("Please restart the application.");
 				}
@@ -49,7 +49,7 @@ namespace ArmaAddonSynchroniser
 			{
 				try
 				{
-					File.Copy(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() +
+					File.Copy(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
 						"\\ArmaAddonSync\\ServerList.dat",sfd.FileName,true);
 				}
 				catch (Exception ex)

@@ -15,7 +15,7 @@ namespace ArmaAddonSynchroniser
             try
             {
                 //Set Path
-                string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\ServerList.dat";
+                string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\ServerList.dat";
                 // FileMode.Create overwrites any earlier list; the using block closes the file on an error too.
                 using (Stream Stream = File.Open(Path, FileMode.Create))
                 {
@@ -37,7 +37,7 @@ namespace ArmaAddonSynchroniser
                 DorvevanServerList Servers = new DorvevanServerList();
 
                 //Set Path
-                string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\ServerList.dat";
+                string Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\ServerList.dat";
                 // Throws when the file does not exist yet, which lands in the catch below.
                 using (Stream Stream = File.Open(Path, FileMode.Open))
                 {

@@ -15,7 +15,7 @@ namespace ArmaAddonSynchroniser
         {
             DirectoryInfo FD = new DirectoryInfo(Path);
             // Parent is null for a root path such as C:\, which makes this throw.
-            return FD.Parent.FullName.ToString();
+            return FD.Parent.FullName;
         }
     }
 }

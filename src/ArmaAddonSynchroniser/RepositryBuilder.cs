@@ -140,7 +140,7 @@ namespace ArmaAddonSynchroniser
         /// </summary>
         public void PerformSignatureCheck(string path, string keyspath)
         {
-            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + @"\ArmaAddonSync\DSCheckSignatures.exe";
+            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ArmaAddonSync\DSCheckSignatures.exe";
             Process P1 = new Process();
 
             ProcessStartInfo PS1 = new ProcessStartInfo(filename);
@@ -211,7 +211,7 @@ namespace ArmaAddonSynchroniser
         /// </summary>
         public string PerformCreateKey(string authorithy)
         {
-            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + @"\ArmaAddonSync\DSCreateKey.exe";
+            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ArmaAddonSync\DSCreateKey.exe";
             Process P1 = new Process();
 
             ProcessStartInfo PS1 = new ProcessStartInfo(filename);
@@ -252,7 +252,7 @@ namespace ArmaAddonSynchroniser
         /// </summary>
         public string PerformSignFile(string path, string privatekeypath)
         {
-            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + @"\ArmaAddonSync\DSSignFile.exe";
+            string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ArmaAddonSync\DSSignFile.exe";
             Process P1 = new Process();
 
             ProcessStartInfo PS1 = new ProcessStartInfo(filename);
@@ -347,9 +347,8 @@ namespace ArmaAddonSynchroniser
                 }
                 Directory.CreateDirectory(builder.OutputDir);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string Message = ex.Message.ToString();
                 MessageBox.Show("Cannot create outputdirectory, path name may be invalid!");
                 return;
             }
@@ -367,7 +366,7 @@ namespace ArmaAddonSynchroniser
         private int calcPercentage(int Count, int TotalCount)
         {
             // Integer division truncates, so 100 is reached only on the last folder.
-            return Convert.ToInt32((Count * 100) / TotalCount);
+            return (Count * 100) / TotalCount;
         }
     }
 

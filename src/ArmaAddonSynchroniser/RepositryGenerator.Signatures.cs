@@ -12,7 +12,7 @@ namespace ArmaAddonSynchroniser
         void CheckSignatures()
         {
 
-            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\DSCheckSignatures.exe";
+            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\DSCheckSignatures.exe";
 
             if (!System.IO.File.Exists(Path))
             {
@@ -41,7 +41,7 @@ namespace ArmaAddonSynchroniser
         private void btnSignUnsignedFiles_Click(object sender, EventArgs e)
         {
 
-            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\DSSignFile.exe";
+            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\DSSignFile.exe";
 
             if (!System.IO.File.Exists(Path))
             {

@@ -60,10 +60,10 @@ namespace ArmaAddonSynchroniser
             System.Windows.Forms.FolderBrowserDialog FBD = new System.Windows.Forms.FolderBrowserDialog();
             FBD.Description = "Please select the input folder.";
             FBD.ShowNewFolderButton = false;
-            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).ToString();
+            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             if (FBD.ShowDialog() == DialogResult.OK)
             {
-                txtInputDir.Text = FBD.SelectedPath.ToString();
+                txtInputDir.Text = FBD.SelectedPath;
             }
         }
 
@@ -72,10 +72,10 @@ namespace ArmaAddonSynchroniser
             System.Windows.Forms.FolderBrowserDialog FBD = new System.Windows.Forms.FolderBrowserDialog();
             FBD.Description = "Please select the output folder.";
             FBD.ShowNewFolderButton = false;
-            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).ToString();
+            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             if (FBD.ShowDialog() == DialogResult.OK)
             {
-                txtOutputDir.Text = FBD.SelectedPath.ToString();
+                txtOutputDir.Text = FBD.SelectedPath;
             }
         }
 
@@ -310,15 +310,15 @@ namespace ArmaAddonSynchroniser
 
         private void btnSaveParametersAsBatch_Click(object sender, EventArgs e)
         {
-            String ParameterString = "\"" + AppDomain.CurrentDomain.BaseDirectory.ToString() + "ArmaAddonSynchroniser.exe\" -auto -input=\"" + txtInputDir.Text + "\" -output=\"" + txtOutputDir.Text + "\" -webpage=\"" + txtWebpage.Text + "\" -modsequence=\"" + txtModSequence.Text + "\"";
-            DorvevanErrorClass.LogToFileOverwrite(ParameterString, AppDomain.CurrentDomain.BaseDirectory.ToString() + "AutoRunArmaSync.bat");
+            String ParameterString = "\"" + AppDomain.CurrentDomain.BaseDirectory + "ArmaAddonSynchroniser.exe\" -auto -input=\"" + txtInputDir.Text + "\" -output=\"" + txtOutputDir.Text + "\" -webpage=\"" + txtWebpage.Text + "\" -modsequence=\"" + txtModSequence.Text + "\"";
+            DorvevanErrorClass.LogToFileOverwrite(ParameterString, AppDomain.CurrentDomain.BaseDirectory + "AutoRunArmaSync.bat");
 
             //open file
             Process P = new Process();
             try
             {
                 P.StartInfo.FileName = "notepad.exe";
-                P.StartInfo.Arguments = AppDomain.CurrentDomain.BaseDirectory.ToString() + "AutoRunArmaSync.bat";
+                P.StartInfo.Arguments = AppDomain.CurrentDomain.BaseDirectory + "AutoRunArmaSync.bat";
                 P.Start();
             }
             catch (Exception Ex)
@@ -338,10 +338,10 @@ namespace ArmaAddonSynchroniser
             System.Windows.Forms.FolderBrowserDialog FBD = new System.Windows.Forms.FolderBrowserDialog();
             FBD.Description = "Please select the folder containing sign keys.";
             FBD.ShowNewFolderButton = false;
-            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).ToString();
+            FBD.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             if (FBD.ShowDialog() == DialogResult.OK)
             {
-                txtKeysDirectory.Text = FBD.SelectedPath.ToString();
+                txtKeysDirectory.Text = FBD.SelectedPath;
             }
         }
 
@@ -379,7 +379,7 @@ namespace ArmaAddonSynchroniser
         private void btnCreatePrivateKey_Click(object sender, EventArgs e)
         {
 
-            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync\\DSCreateKey.exe";
+            String Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync\\DSCreateKey.exe";
             if (!System.IO.File.Exists(Path))
             {
                 MessageBox.Show("DSCreateKey.exe is not installed!" + "\nPlease go to the settingstab and click the 'Install DSCreateKey' button ");
@@ -408,10 +408,10 @@ namespace ArmaAddonSynchroniser
                     String BiKeyName = txtAuthorityName.Text + ".bikey";
                     String BiPrivateKeyName = txtAuthorityName.Text + ".biprivatekey";
 
-                    System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), BiKeyName), System.IO.Path.Combine(txtKeysDirectory.Text, BiKeyName), true);
-                    System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory.ToString(), BiPrivateKeyName), System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync", BiPrivateKeyName), true);
+                    System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BiKeyName), System.IO.Path.Combine(txtKeysDirectory.Text, BiKeyName), true);
+                    System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BiPrivateKeyName), System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync", BiPrivateKeyName), true);
 
-                    txtPrivateKey.Text = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\ArmaAddonSync", BiPrivateKeyName);
+                    txtPrivateKey.Text = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ArmaAddonSync", BiPrivateKeyName);
 
                 }
                 catch (Exception Ex)
