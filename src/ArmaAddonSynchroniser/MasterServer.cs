@@ -94,11 +94,11 @@ namespace ArmaAddonSynchroniser
 			/*
 			Do Gamespy masterque
 			*/
-			IPAddress ip3 = IPAddress.Parse(MasterList.AddressList[0].ToString());
+			IPAddress MasterIP = MasterList.AddressList[0];
 			sock.Bind(new IPEndPoint(IPAddress.Any,0));
 			sock.SetSocketOption(SocketOptionLevel.Socket , SocketOptionName.SendTimeout , 1000);
 			sock.SetSocketOption(SocketOptionLevel.Socket , SocketOptionName.ReceiveTimeout , 1000);
-			sock.Connect(new IPEndPoint(ip3 , 28910));
+			sock.Connect(new IPEndPoint(MasterIP , 28910));
 			/*
 			Get server list from that server
 			*/

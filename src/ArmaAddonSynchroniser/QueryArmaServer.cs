@@ -79,7 +79,6 @@ namespace ArmaAddonSynchroniser
             foreach (Player Client in Server.Players)
             {
                 DataRow PlayerRow = PlayerList.NewRow();
-                PlayerRow  = PlayerList.NewRow();
                 PlayerRow["Player"] = Client.Name;
                 // A non-empty team name is appended to the player name in parentheses, e.g.
                 // "Bob(Blue) ".

@@ -5,6 +5,7 @@ using System.IO;
 
 using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip.Compression;
 
 using Microsoft.Win32;
 using System.Deployment.Application;
@@ -30,7 +31,7 @@ namespace ArmaAddonSynchroniser
                 // destination folder.
                 ZipEntry ZipEnt = new ZipEntry(Path.GetFileName(SrcFile));
 
-                zipOfs.SetLevel(9);
+                zipOfs.SetLevel(Deflater.BEST_COMPRESSION);
                 zipOfs.PutNextEntry(ZipEnt);
 
                 int nRead;
@@ -101,7 +102,6 @@ namespace ArmaAddonSynchroniser
         /// <param name="password">密码</param>
         public static void ZipDir(string Path, string outPathAndZipFile, string password)
         {
-            string Folder2rar = outPathAndZipFile;
             ArrayList FileList = GenerateFileList(Path);     //文件列表
             // Trims the parent path plus its separator, so entries start with the zipped folder's
             // own name: with C:\a\b the entries begin with "b\".
@@ -109,10 +109,9 @@ namespace ArmaAddonSynchroniser
             TrimLength += 1;
 
             // The using blocks close the zip and the current file on an error too.
-            using (ZipOutputStream zipOutStream = new ZipOutputStream(System.IO.File.Create(Folder2rar))) //创建Zip文件
+            using (ZipOutputStream zipOutStream = new ZipOutputStream(System.IO.File.Create(outPathAndZipFile))) //创建Zip文件
             {
                 ZipEntry Ent;
-                string tmpEntry;
                 byte[] buffer = new byte[4096];
 
                 // Empty means no encryption; a null password is not equal to String.Empty and is
@@ -121,7 +120,7 @@ namespace ArmaAddonSynchroniser
                 {
                     zipOutStream.Password = password;
                 }
-                zipOutStream.SetLevel(9);
+                zipOutStream.SetLevel(Deflater.BEST_COMPRESSION);
                 foreach (string File in FileList)
                 {
                     Ent = new ZipEntry(File.Remove(0, TrimLength));
