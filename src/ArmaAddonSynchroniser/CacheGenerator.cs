@@ -13,7 +13,7 @@ namespace ArmaAddonSynchroniser
 	public class CacheGenerator : System.Windows.Forms.Form
 	{
 		#region trays
-		System.Resources.ResourceManager myMan = new System.Resources.ResourceManager("ArmaAddonSynchroniser.ArmaAddonSynchroniser", System.Reflection.Assembly.GetExecutingAssembly());
+		System.Resources.ResourceManager m_ResourceManager = new System.Resources.ResourceManager("ArmaAddonSynchroniser.ArmaAddonSynchroniser", System.Reflection.Assembly.GetExecutingAssembly());
 
 		/// <summary>
 		/// Assign a different culture before the form loads to change the UI language.
@@ -80,11 +80,11 @@ namespace ArmaAddonSynchroniser
 		{
             foreach (Control c in container.Controls)
             {
-                if (c is Label) { c.Text = myMan.GetString(c.Name); }
-                if (c is Button) { c.Text = myMan.GetString(c.Name); }
-                if (c is GroupBox) { c.Text = myMan.GetString(c.Name); }
-                if (c is TabPage) { c.Text = myMan.GetString(c.Name); }
-                if (c is CheckBox) { c.Text = myMan.GetString(c.Name); }
+                if (c is Label) { c.Text = m_ResourceManager.GetString(c.Name); }
+                if (c is Button) { c.Text = m_ResourceManager.GetString(c.Name); }
+                if (c is GroupBox) { c.Text = m_ResourceManager.GetString(c.Name); }
+                if (c is TabPage) { c.Text = m_ResourceManager.GetString(c.Name); }
+                if (c is CheckBox) { c.Text = m_ResourceManager.GetString(c.Name); }
                 // Recurses so that controls nested inside group boxes and tab pages are also
                 // relabelled.
                 if (c.Controls.Count > 0) { WalkControlsRecursive(c); }
@@ -108,9 +108,9 @@ namespace ArmaAddonSynchroniser
 
 
 
-		private void btnFindAddons_Click(object sender, System.EventArgs e)
+		private void btnCreateCache_Click(object sender, System.EventArgs e)
 		{
-			// Event Handler when the btnFindAddons is pressed
+			// Event Handler when the btnCreateCache is pressed
 			StartRun();
 		}
 
@@ -143,9 +143,9 @@ namespace ArmaAddonSynchroniser
 				}
 				Start = DateTime.Now;
 			}
-			catch (Exception Exception)
+			catch (Exception ex)
 			{
-				DorvevanErrorClass.Print(Exception, Properties.Settings.Default.LogFile);
+				DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
 				// If setup fails, the search worker is never started.
 				return;
 			}
@@ -236,9 +236,9 @@ namespace ArmaAddonSynchroniser
 		{
 			// retrieving the above created structure in the Argument section as seen above
 			AddonsListWorkerInfo alwi = (AddonsListWorkerInfo)e.Argument;
-			AddonsListWorker A = new AddonsListWorker(alwi, bgWorkerFindFiles);
-			A.SearchInDir(alwi.sDir, alwi.SearchString);
-			e.Result = A.FileList;
+			AddonsListWorker Worker = new AddonsListWorker(alwi, bgWorkerFindFiles);
+			Worker.SearchInDir(alwi.sDir, alwi.SearchString);
+			e.Result = Worker.FileList;
 		}
 
 		private void bgWorkerDeleteNonExistingRecords_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -275,7 +275,7 @@ namespace ArmaAddonSynchroniser
 			// Removes duplicate cache rows and keeps only the highest rowid for each (add_md5,
 			// add_path) pair. For example, rows 4, 7 and 9 with the same checksum and path lose 4
 			// and 7, and 9 stays. Rows with the same path but a different checksum are all kept.
-			string msg = @"delete from AddonsMD5 where rowid in
+			string DedupeQuery = @"delete from AddonsMD5 where rowid in
                             (
                                 select rowid from AddonsMD5 as Duplicates where rowid <
                                     (
@@ -291,7 +291,7 @@ namespace ArmaAddonSynchroniser
 			{
 				// A failure in the dedupe query is only logged, and the run still counts as
 				// finished.
-				SqliteFreeQuery.Run(msg, "ArmaAddons");
+				SqliteFreeQuery.Run(DedupeQuery, "ArmaAddons");
 			}
 			catch (Exception ex)
 			{
@@ -304,8 +304,8 @@ namespace ArmaAddonSynchroniser
 		private void bgWorkerDeleteNonExistingRecords_DoWork(object sender, DoWorkEventArgs e)
 		{
 			AddonDeleterWorkerInfo adwi = (AddonDeleterWorkerInfo)e.Argument;
-			AddonDeleterWorker A = new AddonDeleterWorker(adwi, bgWorkerDeleteNonExistingRecords);
-			A.DeleteAddons();
+			AddonDeleterWorker Worker = new AddonDeleterWorker(adwi, bgWorkerDeleteNonExistingRecords);
+			Worker.DeleteAddons();
 		}
 
 
@@ -351,7 +351,7 @@ namespace ArmaAddonSynchroniser
 			this.btnCreateCache.TabIndex = 0;
 			this.btnCreateCache.Text = "btnCreateCache";
 			this.btnCreateCache.UseVisualStyleBackColor = true;
-			this.btnCreateCache.Click += new System.EventHandler(this.btnFindAddons_Click);
+			this.btnCreateCache.Click += new System.EventHandler(this.btnCreateCache_Click);
 			// 
 			// txtSearchPath
 			// 

@@ -40,7 +40,7 @@ namespace ArmaAddonSynchroniser
         private Button btnClearEntireCache;
         private Label lblClearCacheExplanation;
         private Label lblQueryResults;
-        private Button button1;
+        private Button btnTestUnZipDir;
         private System.ComponentModel.IContainer components = null;
         
 
@@ -49,7 +49,7 @@ namespace ArmaAddonSynchroniser
             InitializeComponent();
         }
 
-        private void btnQuery_Click(object sender, EventArgs e)
+        private void btnQueryCache_Click(object sender, EventArgs e)
         {
             RunQuery();
             
@@ -68,7 +68,7 @@ namespace ArmaAddonSynchroniser
             lblQueryResults.Text = dgvAddonsResults.RowCount.ToString() + " results";
         }
 
-        private void CacheManager_Load(object sender, EventArgs e)
+        private void CacheQueryTool_Load(object sender, EventArgs e)
         {
             // The UI culture is set before the walk so the resource lookups below resolve in
             // en-US.
@@ -205,7 +205,7 @@ namespace ArmaAddonSynchroniser
             
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTestUnZipDir_Click(object sender, EventArgs e)
         {
             SevenZipIt.UnZipDir(@"C:\ArmA\@ace_islands\addons\Zips\ace_res_obj.pbo.7z", @"C:\ArmA\@ace_islands\addons\ace_res_obj.pbo");
         }
@@ -241,7 +241,7 @@ namespace ArmaAddonSynchroniser
             this.MD5 = new DataGridViewTextBoxColumn();
             this.Date = new DataGridViewTextBoxColumn();
             this.tabMaintenance = new TabPage();
-            this.button1 = new Button();
+            this.btnTestUnZipDir = new Button();
             this.lblClearCacheExplanation = new Label();
             this.btnClearEntireCache = new Button();
             this.lblChangeLogExplanation = new Label();
@@ -319,7 +319,7 @@ namespace ArmaAddonSynchroniser
             this.btnQueryCache.TabIndex = 8;
             this.btnQueryCache.Text = "btnQuery";
             this.btnQueryCache.UseVisualStyleBackColor = true;
-            this.btnQueryCache.Click += new EventHandler(this.btnQuery_Click);
+            this.btnQueryCache.Click += new EventHandler(this.btnQueryCache_Click);
             // 
             // lblAddonChangedSince
             // 
@@ -436,7 +436,7 @@ namespace ArmaAddonSynchroniser
             // 
             // tabMaintenance
             // 
-            this.tabMaintenance.Controls.Add(this.button1);
+            this.tabMaintenance.Controls.Add(this.btnTestUnZipDir);
             this.tabMaintenance.Controls.Add(this.lblClearCacheExplanation);
             this.tabMaintenance.Controls.Add(this.btnClearEntireCache);
             this.tabMaintenance.Controls.Add(this.lblChangeLogExplanation);
@@ -450,16 +450,16 @@ namespace ArmaAddonSynchroniser
             this.tabMaintenance.Text = "tabMaintenance";
             this.tabMaintenance.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // btnTestUnZipDir
             // 
-            this.button1.Location = new Point(72, 180);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(75, 23);
-            this.button1.TabIndex = 6;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.btnTestUnZipDir.Location = new Point(72, 180);
+            this.btnTestUnZipDir.Name = "btnTestUnZipDir";
+            this.btnTestUnZipDir.Size = new Size(75, 23);
+            this.btnTestUnZipDir.TabIndex = 6;
+            this.btnTestUnZipDir.Text = "button1";
+            this.btnTestUnZipDir.UseVisualStyleBackColor = true;
+            this.btnTestUnZipDir.Visible = false;
+            this.btnTestUnZipDir.Click += new EventHandler(this.btnTestUnZipDir_Click);
             // 
             // lblClearCacheExplanation
             // 
@@ -528,7 +528,7 @@ namespace ArmaAddonSynchroniser
             this.Name = "CacheQueryTool";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Cache Query Tool";
-            this.Load += new EventHandler(this.CacheManager_Load);
+            this.Load += new EventHandler(this.CacheQueryTool_Load);
             this.tabMain.ResumeLayout(false);
             this.tabQuery.ResumeLayout(false);
             this.splitTabQuery.Panel1.ResumeLayout(false);

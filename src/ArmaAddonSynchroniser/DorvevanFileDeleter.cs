@@ -21,9 +21,9 @@ namespace ArmaAddonSynchroniser
 		{
 			try
 			{
-                DialogResult x = MessageBox.Show("Are you sure you want to delete all files that have \"new local\" status?\nThis will render the directory content exactly the same as on the server.\n" +
+                DialogResult Answer = MessageBox.Show("Are you sure you want to delete all files that have \"new local\" status?\nThis will render the directory content exactly the same as on the server.\n" +
                                                  "(If you downloaded the files first.)\n", "Delete Extra Files", MessageBoxButtons.OKCancel);
-			    if (DialogResult.OK != x) return;
+			    if (DialogResult.OK != Answer) return;
 
 			    // A null table returns silently, after the user has already confirmed.
 			    if (FilesToDelete == null) return ;
@@ -53,9 +53,9 @@ namespace ArmaAddonSynchroniser
 			    }
 			    MessageBox.Show("Extra Files Deleted");
 			}
-			catch (Exception Exception)
+			catch (Exception ex)
 			{
-			    DorvevanErrorClass.Print(Exception, Properties.Settings.Default.LogFile);
+			    DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
 			}
 		}
 	}

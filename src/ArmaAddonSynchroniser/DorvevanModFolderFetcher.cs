@@ -104,8 +104,8 @@ namespace ArmaAddonSynchroniser
 				if(ModsUrl.Contains(".txt"))
 				{
 					char[] separator = {'/'};
-					String[] FileNames = ModsUrl.Split(separator);
-					FileName = FileNames[FileNames.Length-1];
+					String[] UrlParts = ModsUrl.Split(separator);
+					FileName = UrlParts[UrlParts.Length-1];
 				}
 				ModFolders = ReadTextToArrayList(AppDomain.CurrentDomain.BaseDirectory+"\\"+FileName);
 				FindExtraParams();
@@ -133,7 +133,7 @@ namespace ArmaAddonSynchroniser
 		/// </summary>
 		public void GetModFolders()
 		{
-			string FileName;
+			string ModFoldersUrl;
 			try
 			{
 				if(ModsUrl!="")
@@ -141,15 +141,15 @@ namespace ArmaAddonSynchroniser
 					// A failed fetch leaves no folders or password of the previous server.
 					ModFolders = new ArrayList();
 					ModsPwd = "";
-					FileName = ModsUrl + "/modfolders.txt";
+					ModFoldersUrl = ModsUrl + "/modfolders.txt";
 					if(ModsUrl.Contains(".txt"))
 					{
-						FileName = ModsUrl;
+						ModFoldersUrl = ModsUrl;
 					}
 					FileDownloader downloader = new FileDownloader();
 					downloader.downloadCredentials = new NetworkCredential(UserName, PassWord);
 					downloader.DownloadComplete +=new DownloadCompleteHandler(Downloader_DownloadComplete);
-					downloader.Download(FileName, AppDomain.CurrentDomain.BaseDirectory);
+					downloader.Download(ModFoldersUrl, AppDomain.CurrentDomain.BaseDirectory);
 					// The handler is removed right after Download returns, so the event is only
 					// caught if it fires before then.
 					downloader.DownloadComplete -=new DownloadCompleteHandler(Downloader_DownloadComplete);

@@ -24,10 +24,10 @@ namespace ArmaAddonSynchroniser
                     Stream.Close(); //Close file
                 }
             }
-            catch (Exception StackTrace) //If error
+            catch (Exception ex) //If error
             {
                 // Any failure is only logged; the caller is not told the save failed.
-                DorvevanErrorClass.Print(StackTrace, Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
             }
         }
         public DorvevanServerList DeSerializeNow()
@@ -50,9 +50,9 @@ namespace ArmaAddonSynchroniser
 
                 return Servers;
             }
-            catch (Exception StackTrace)
+            catch (Exception ex)
             {
-                DorvevanErrorClass.Print(StackTrace, Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Settings.Default.LogFile);
 
                 // On any failure, including a missing file, an empty list is returned so callers
                 // never get null.

@@ -38,20 +38,20 @@ namespace ArmaAddonSynchroniser
         /// </summary>
         private void GetSubFolders(string Path)
         {
-            DirectoryInfo delpat = new DirectoryInfo(Path);
-            FileInfo[] files = delpat.GetFiles("*.*");
+            DirectoryInfo Folder = new DirectoryInfo(Path);
+            FileInfo[] files = Folder.GetFiles("*.*");
             if (!ModfoldersForRepositry.Contains(Path) && files.Length > 0)
             {
                 if (!Path.Contains(System.IO.Path.DirectorySeparatorChar + "Zips"))  //don't add zips!!!!!!!!!!!!!!!!!!!!!!!!
                     ModfoldersForRepositry.Add(Path);
             }
-            DirectoryInfo[] dirs = delpat.GetDirectories("*.*");
+            DirectoryInfo[] dirs = Folder.GetDirectories("*.*");
             foreach (var dir in dirs)
             {
-                FileInfo[] filesb = dir.GetFiles("*.*");
+                FileInfo[] ChildFiles = dir.GetFiles("*.*");
                 // Child folders are added here without the Contains check, so
                 // ModfoldersForRepositry may hold the same path more than once.
-                if ((filesb.Length > 0) && !dir.FullName.Contains(System.IO.Path.DirectorySeparatorChar + "Zips"))
+                if ((ChildFiles.Length > 0) && !dir.FullName.Contains(System.IO.Path.DirectorySeparatorChar + "Zips"))
                     ModfoldersForRepositry.Add(dir.FullName);
                 GetSubFolders(dir.FullName);
             }
@@ -75,8 +75,8 @@ namespace ArmaAddonSynchroniser
             {
                 // Paths become relative to InputDir with forward slashes, e.g.
                 // InputDir\@mod\addons becomes @mod/addons.
-                string NewPath_Old = s.Substring(InputDir.Length + 1);
-                string NewPath = NewPath_Old.Replace("\\", "/");
+                string RelativePath = s.Substring(InputDir.Length + 1);
+                string NewPath = RelativePath.Replace("\\", "/");
                 GenerateModfolders.AppendLine(NewPath);
             }
             // Optional marker lines follow the folder list: ":hlp:" for the web page, ":seq:" for
@@ -209,7 +209,7 @@ namespace ArmaAddonSynchroniser
         /// Runs the key creation tool for the given authority name; returns its standard error
         /// text, an empty string when that is empty, or "error" if the tool cannot be started.
         /// </summary>
-        public string PerformCreateKey(string authorithy)
+        public string PerformCreateKey(string authority)
         {
             string filename = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ArmaAddonSync\DSCreateKey.exe";
             Process P1 = new Process();
@@ -220,7 +220,7 @@ namespace ArmaAddonSynchroniser
             PS1.RedirectStandardOutput = true;
             PS1.RedirectStandardError = true;
             PS1.CreateNoWindow = true;
-            PS1.Arguments = QuoteArgument(authorithy);
+            PS1.Arguments = QuoteArgument(authority);
             // The tool writes the key pair into its working folder, from where RepositryGenerator copies it.
             PS1.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             P1.StartInfo = PS1;
@@ -228,11 +228,11 @@ namespace ArmaAddonSynchroniser
             {
                 P1.Start();
                 StreamReader reader = P1.StandardOutput;
-                StreamReader reader2 = P1.StandardError;
+                StreamReader errorReader = P1.StandardError;
                 // ReadToEnd blocks until the tool closes standard error.
-                string finished = reader2.ReadToEnd();
-                if (finished != "")
-                    return finished;
+                string errorText = errorReader.ReadToEnd();
+                if (errorText != "")
+                    return errorText;
                 return ""; 
             }
             catch (Exception ex)
@@ -267,10 +267,10 @@ namespace ArmaAddonSynchroniser
             {
                 P1.Start();
                 StreamReader reader = P1.StandardOutput;
-                StreamReader reader2 = P1.StandardError;
-                string finished = reader2.ReadToEnd();
-                if (finished != "")
-                    return finished;
+                StreamReader errorReader = P1.StandardError;
+                string errorText = errorReader.ReadToEnd();
+                if (errorText != "")
+                    return errorText;
                 return "";
             }
             catch (Exception ex)
