@@ -40,14 +40,14 @@ namespace ArmaAddonSynchroniser
                 {
                     // Each entry is a three-item list: full path, write time without
                     // milliseconds, and size in kilobytes as a float.
-                    ArrayList D = new ArrayList();		
-                    D.Add(file.FullName);  
+                    ArrayList Entry = new ArrayList();		
+                    Entry.Add(file.FullName);  
                     // Dropping the milliseconds makes times compare to the whole second, so
                     // 12:00:05.730 becomes 12:00:05.000.
-                    D.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
+                    Entry.Add(file.LastWriteTime.AddMilliseconds(0 - file.LastWriteTime.Millisecond));
                     // A float division, so 1536 bytes gives 1.5 and 512 bytes 0.5.
-                    D.Add(Convert.ToSingle(file.Length / 1024f));
-                    FileList.Add(D);
+                    Entry.Add(file.Length / 1024f);
+                    FileList.Add(Entry);
 
                     Count++;
                     // The value reported is the running file count, not a percentage.

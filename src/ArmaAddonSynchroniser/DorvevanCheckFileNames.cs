@@ -47,9 +47,9 @@ namespace ArmaAddonSynchroniser
                 File.Move(Directory + "\\" + FileName,
                     Directory + "\\" + CleanBadString(FileName));
             }
-            catch (System.Exception f)
+            catch (System.Exception ex)
             {
-                DorvevanErrorClass.Print(f, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
             }
         }
         public static void CheckDirectory(string Directory)
@@ -71,9 +71,9 @@ namespace ArmaAddonSynchroniser
                     }
                 }
             }
-            catch (System.Exception f)
+            catch (System.Exception ex)
             {
-                DorvevanErrorClass.Print(f, Properties.Settings.Default.LogFile);
+                DorvevanErrorClass.Print(ex, Properties.Settings.Default.LogFile);
             }
 
         }

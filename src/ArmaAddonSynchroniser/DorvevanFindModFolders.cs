@@ -98,16 +98,16 @@ namespace ArmaAddonSynchroniser
 
                 DirectoryInfo Folder = new DirectoryInfo(Properties.Settings.Default.GameDir);
                 DirectoryInfo[] SubFolders = Folder.GetDirectories();
-                ArrayList FoundMods = new ArrayList();
+                ArrayList FoundFolders = new ArrayList();
                 foreach (DirectoryInfo Dir in SubFolders)
                 {
                     if (!CheckModDir(Dir.Name))
                     {
-                        FoundMods.Add(Properties.Settings.Default.GameDir.ToLower() + "\\" + Dir.Name.ToLower());
+                        FoundFolders.Add(Properties.Settings.Default.GameDir.ToLower() + "\\" + Dir.Name.ToLower());
 
                     }
                 }
-                return FoundMods;
+                return FoundFolders;
             }
             catch (Exception ex)
             {

@@ -42,10 +42,10 @@ namespace ArmaAddonSynchroniser
                 try
                 {
                     // Each entry is ArrayList{string fullPath, DateTime lastWrite, float sizeKB}.
-                    ArrayList D = (ArrayList)Files[i];
-                    FilePath = (string)D[0];
-                    DateTime LastWrite = (DateTime)D[1];
-                    float SizeKB = (float)D[2];
+                    ArrayList Entry = (ArrayList)Files[i];
+                    FilePath = (string)Entry[0];
+                    DateTime LastWrite = (DateTime)Entry[1];
+                    float SizeKB = (float)Entry[2];
 
                     if (Handled.Add(FilePath))
                     {
@@ -58,10 +58,10 @@ namespace ArmaAddonSynchroniser
                             AddonsMD5.Insert(FilePath, MD5, Path.GetFileName(FilePath), LastWrite, SizeKB, false);
                         }
 
-                        ArrayList R = new ArrayList();
-                        R.Add(FilePath);
-                        R.Add(MD5);
-                        MD5List.Add(R);
+                        ArrayList Pair = new ArrayList();
+                        Pair.Add(FilePath);
+                        Pair.Add(MD5);
+                        MD5List.Add(Pair);
                     }
                 }
                 catch (Exception ex)

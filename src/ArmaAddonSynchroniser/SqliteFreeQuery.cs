@@ -33,11 +33,11 @@ namespace ArmaAddonSynchroniser
         /// A sqlite cmd query.
         /// </summary>
         /// <param name="cmd">Cmd.</param>
-        /// <param name="Provider">Provider.</param>
-        public static void RunSQLite(SQLiteCommand cmd, string Provider)
+        /// <param name="ConnectionString">Connection string of the database.</param>
+        public static void RunSQLite(SQLiteCommand cmd, string ConnectionString)
         {
             //open database
-            SQLiteConnection conn = new SQLiteConnection(Provider);
+            SQLiteConnection conn = new SQLiteConnection(ConnectionString);
             // The command takes this connection for the call, so it must not already be bound to
             // another open connection.
             try
