@@ -819,6 +819,12 @@ namespace ArmaAddonSynchroniser
 		private void ModifyModSequence(string Mod, bool Add)
 		{
 			string sequence = this.txtModSequence.Text;
+			// Entries are added and removed as "name;", so the last one must end in ';' too. A
+			// server's order may be written without it.
+			if (sequence != "" && !sequence.EndsWith(";"))
+			{
+				sequence += ";";
+			}
 			if (Add)
 			{
 				if (!sequence.Contains(Mod))

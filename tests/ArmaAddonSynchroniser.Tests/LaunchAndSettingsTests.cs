@@ -144,6 +144,38 @@ namespace ArmaAddonSynchroniser.Tests
         }
 
         [Fact]
+        public void ServerOrderWithoutTrailingSemicolonTakenThenAFolderTickedPassesEachFolderSeparately()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(DialogResult.Yes))
+            {
+                string game = MakeGameAndServer(temp, 2302, "");
+                Directory.CreateDirectory(Path.Combine(game, "@c"));
+                using (FormHost<MainForm> host = OpenForm("tabLaunch"))
+                {
+                    host.Do(f =>
+                    {
+                        // What the mod folder fetch keeps of a server's ":seq:@b;@a" line.
+                        Properties.Settings.Default.LastModFolderSequence = "@b;@a";
+                        FormHost<MainForm>.Field<Button>(f, "btnLaunchArma").PerformClick();
+                    });
+                    WaitForLaunches(game);
+                    boxes.Answer = DialogResult.No;
+                    host.Do(f =>
+                    {
+                        CheckedListBox mods = FormHost<MainForm>.Field<CheckedListBox>(f, "chlLaunchArma");
+                        mods.SelectedIndex = mods.Items.IndexOf("@c");
+                        mods.SetItemChecked(mods.SelectedIndex, true);
+                        FormHost<MainForm>.Field<Button>(f, "btnLaunchArma").PerformClick();
+                    });
+                    string[] launches = WaitForLaunches(game, 2);
+                    Assert.EndsWith("-mod=@b;@a", launches[0]);
+                    Assert.EndsWith("-mod=@b;@a;@c", launches[1]);
+                }
+            }
+        }
+
+        [Fact]
         public void LaunchStartsVoiceClientWithServerAddressItsOverlayAndTrackerWhenChosen()
         {
             using (TempFolder temp = new TempFolder())
