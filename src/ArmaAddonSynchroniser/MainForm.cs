@@ -614,9 +614,10 @@ namespace ArmaAddonSynchroniser
 
         void mySelectedServer_ModFoldersDownloaded(object sender)
         {
-            // The fetcher raises this on its own thread. Invoke marshals the work to the UI thread
-            // and blocks the fetcher until it finishes.
-            this.Invoke(new ModFoldersDownloadCallBack(AfterModFolderDownload));
+            // The fetcher raises this on its own thread. The work is posted to the UI thread and the
+            // fetcher waits until it finishes. Not Invoke: under Mono a form that is still loading
+            // reports no InvokeRequired, and Invoke would run the work on this thread.
+            this.EndInvoke(this.BeginInvoke(new ModFoldersDownloadCallBack(AfterModFolderDownload)));
         }
 
         private void UnlockServer()
@@ -629,7 +630,8 @@ namespace ArmaAddonSynchroniser
 
         private void UnlockServerInvoker(object sender)
         {
-            this.Invoke(new UnlockServerCallBack(UnlockServer));
+            // Posted to the UI thread, as in mySelectedServer_ModFoldersDownloaded.
+            this.EndInvoke(this.BeginInvoke(new UnlockServerCallBack(UnlockServer)));
         }
 
 

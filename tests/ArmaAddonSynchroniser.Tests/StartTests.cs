@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,9 +19,23 @@ namespace ArmaAddonSynchroniser.Tests
                 Properties.Settings.Default.GameDir = temp.Path;
                 Properties.Settings.Default.LaunchWorld = true;
                 Properties.Settings.Default.DownloadExtension = ".7z";
+                Properties.Settings.Default.DefaultServer = "Alpha";
 
-                using (FormHost<MainForm> host = new FormHost<MainForm>(() => new MainForm(new string[0])))
+                Thread uiThread = null, unlockedOn = null;
+                using (FormHost<MainForm> host = new FormHost<MainForm>(() =>
                 {
+                    MainForm form = new MainForm(new string[0]);
+                    Button launch = FormHost<MainForm>.Field<Button>(form, "btnLaunchArma");
+                    uiThread = Thread.CurrentThread;
+                    // The default server's fetch thread starts while the window loads; a slow load must not let it
+                    // unlock the buttons on its own thread.
+                    form.Load += (s, e) => Thread.Sleep(300);
+                    launch.EnabledChanged += (s, e) => { if (launch.Enabled) unlockedOn = Thread.CurrentThread; };
+                    return form;
+                }))
+                {
+                    host.WaitUntil(form => FormHost<MainForm>.Field<Button>(form, "btnLaunchArma").Enabled);
+                    Assert.Same(uiThread, unlockedOn);
                     host.Do(form =>
                     {
                         Assert.Equal(ArmaAddonSynchroniser.btnCheckFiles, FormHost<MainForm>.Field<Button>(form, "btnCheckFiles").Text);
